@@ -1,0 +1,31 @@
+using TorneLio.Entidades;
+using Npgsql;
+
+namespace TorneLio.DAL
+{
+    class ConexaoDataTable
+    {
+        private static NpgsqlConnection connection;
+
+        public static NpgsqlConnection Connection
+        {
+            get
+            {
+                if (connection == null)
+                {
+                    string stringBD = Perfil.stringBD;
+                    connection = new NpgsqlConnection(string.Format(stringBD));
+                    connection.Open();
+                }
+                return connection;
+            }
+        }
+
+        public static void Run(string queryString)
+        {
+            NpgsqlCommand command = new NpgsqlCommand(queryString, connection);
+            command.ExecuteScalar();
+            command.Dispose();
+        }
+    }
+}
