@@ -6,7 +6,7 @@ namespace TorneLio.DAL
 {
     class ConexaoAccess
     {
-        public OleDbConnection cnAcess = new OleDbConnection();
+        public OleDbConnection cnAcess;
         public string servidor = "";
         public string porta = "";
         public string banco = "";
@@ -20,6 +20,7 @@ namespace TorneLio.DAL
             string fonteDadosAccess = @"Data Source=" + Application.StartupPath + "\\BD.mdb";
             string adsvAccess = providerAccess + ";" + fonteDadosAccess;
             
+            cnAcess = new OleDbConnection();
             cnAcess.ConnectionString = adsvAccess;
             cnAcess.Open();
         }

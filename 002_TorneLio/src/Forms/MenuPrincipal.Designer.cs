@@ -119,6 +119,7 @@ namespace TorneLio.Forms
             this.toolStripMenuItemInscricoes.Name = "toolStripMenuItemInscricoes";
             this.toolStripMenuItemInscricoes.Size = new System.Drawing.Size(133, 22);
             this.toolStripMenuItemInscricoes.Text = "Inscrições";
+            this.toolStripMenuItemInscricoes.Click += new System.EventHandler(this.toolStripButton4_Click);
             // 
             // contratosToolStripMenuItem
             // 
@@ -126,6 +127,7 @@ namespace TorneLio.Forms
             this.contratosToolStripMenuItem.Name = "contratosToolStripMenuItem";
             this.contratosToolStripMenuItem.Size = new System.Drawing.Size(133, 22);
             this.contratosToolStripMenuItem.Text = "Contratos";
+            this.contratosToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonContratos_Click);
             // 
             // imóveisToolStripMenuItem
             // 

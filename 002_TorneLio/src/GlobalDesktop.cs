@@ -1,0 +1,7 @@
+namespace TorneLio
+{
+    public class GlobalDesktop
+    {
+        public static string msg { get; set; }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Npgsql;
+using TorneLio.Entidades;
+using TorneLio.Forms;
+using TorneLio.Negocios;
+using Xunit;
+
+namespace TorneLio.Tests
+{
+    public class FundacaoTests
+    {
+        [Fact]
+        public void PrincipalAbreComVersaoEServidor()
+        {
+            MenuPrincipal menu = Ui.AbrirPrincipal();
+            Assert.Equal("ALTEVEX - Versão: 1.0.0.0", menu.Text);
+            Assert.Equal("Servidor: pgsql.habitacao.example", Ui.Campo<Label>(menu, "lblServidor").Text);
+            Assert.Equal(3, BancoDados.tipoConexao);
+            menu.Close();
+        }
+
+        [Fact]
+        public void ConexaoBDTestaComSucesso()
+        {
+            MenuPrincipal menu = Ui.AbrirPrincipal();
+            Ui.Clicar(menu, "conexãoBDToolStripMenuItem_Click");
+            FormConexao2 tela = Application.OpenForms.OfType<FormConexao2>().Single();
+            var msgs = Ui.Executar(() => Ui.Clicar(tela, "cmdTestar_Click"));
+            Assert.Equal(new[] { "OK! Conexão realizada com sucesso." }, msgs);
+            Assert.EndsWith(" - OK! Conexão realizada com sucesso.", Ui.Campo<Label>(tela, "lblStatus").Text);
+            menu.Close();
+        }
+
+        [Fact]
+        public void ValidacoesConvertemTextoEmNumero()
+        {
+            Assert.Equal(42, Validacoes.valorInt("42"));
+            Assert.Equal(0, Validacoes.valorInt(""));
+            Assert.Equal(0, Validacoes.valorInt("abc"));
+            Assert.Equal(12.5, Validacoes.valorDouble((12.5).ToString()));
+            Assert.Equal(0, Validacoes.valorDouble("x"));
+        }
+
+        [Fact]
+        public void ValidacoesTiramAcentos()
+        {
+            Assert.Equal("Sao Joao Acai CORACAO", Validacoes.tirarAcentos("São João Açaí CORAÇÃO"));
+        }
+
+        [Fact]
+        public void ValidacoesDataHoraBrasiliaETesteDeConexao()
+        {
+            Assert.InRange((DateTime.UtcNow - Validacoes.dataHoraBrasilia()).TotalHours, 2.99, 3.01);
+            Assert.False(Validacoes.testarConexao(""));
+            Assert.True(Validacoes.testarConexao("Server=localhost;Port=5432;Database=habitacao;Uid=soft;Password=CHANGE_ME;pooling=false"));
+        }
+    }
+
+    public class ValorComJurosTests
+    {
+        static readonly DateTime Hoje = new DateTime(2020, 3, 2);
+
+        [Fact]
+        public void MultaSomenteApos60DiasEJurosPorDia()
+        {
+            valorComJuros calc = new valorComJuros();
+            // Monday 2020-01-06, 56 days before Hoje: interest, no fine.
+            valorComJuros r = calc.calcular(3, 100, new DateTime(2020, 1, 6), Hoje, 2, true, true, false);
+            Assert.Equal(0, r.valorMulta);
+            Assert.Equal(100 * 0.033 / 100 * 56, r.valorJurosMora, 6);
+            // 60 days late: fine charged.
+            r = calc.calcular(3, 100, Hoje.AddDays(-60), Hoje, 2, true, true, false);
+            Assert.Equal(2, r.valorMulta, 6);
+            Assert.Equal(100 + 2 + 100 * 0.033 / 100 * 60, r.valorFinal, 6);
+            // Not yet due: nothing added.
+            r = calc.calcular(3, 100, Hoje.AddDays(5), Hoje, 2, true, true, true);
+            Assert.Equal(100, r.valorFinal);
+        }
+
+        [Fact]
+        public void VencimentoNoFimDeSemanaPassaParaSegunda()
+        {
+            valorComJuros calc = new valorComJuros();
+            // Saturday 2020-02-29 and Sunday 2020-03-01 move to Monday 2020-03-02: not late.
+            Assert.Equal(0, calc.calcular(3, 100, new DateTime(2020, 2, 29), Hoje, 2, true, true, false).valorJurosMora);
+            Assert.Equal(0, calc.calcular(3, 100, new DateTime(2020, 3, 1), Hoje, 2, true, true, false).valorJurosMora);
+        }
+
+        [Fact]
+        public void CorrecaoPoupancaSomaTaxasDesdeOMesDoVencimentoAntesDeJunho2018()
+        {
+            using (NpgsqlConnection c = new NpgsqlConnection("Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false"))
+            {
+                c.Open();
+                new NpgsqlCommand("delete from juros; insert into juros (data, poupanca) values ('2018-01-01', 0.5), ('2018-02-01', 0.4), ('2017-12-01', 9)", c).ExecuteNonQuery();
+            }
+            valorComJuros calc = new valorComJuros();
+            valorComJuros r = calc.calcular(3, 200, new DateTime(2018, 1, 15), new DateTime(2018, 3, 1), 2, false, false, true);
+            Assert.Equal(200 * 0.9 / 100, r.ValorJurosPoupanca, 6);
+            // Due from June 2018 on: no savings correction.
+            r = calc.calcular(3, 200, new DateTime(2018, 6, 1), new DateTime(2018, 8, 1), 2, false, false, true);
+            Assert.Equal(0, r.ValorJurosPoupanca);
+        }
+    }
+}
