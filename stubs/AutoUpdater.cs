@@ -49,7 +49,8 @@ namespace AutoUpdaterDotNET
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Start(string url)
         {
-            Assembly programa = Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly();
+            // The program is the assembly that calls Start (under a test runner the entry assembly is the runner).
+            Assembly programa = Assembly.GetCallingAssembly();
             Version atual = programa.GetName().Version;
             LastResult = null;
             Thread t = new Thread(() => Verificar(url, atual));

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Threading;
+using AutoUpdaterDotNET;
 using System.Windows.Forms;
 using Npgsql;
 using TorneLio.Entidades;
@@ -18,7 +20,40 @@ namespace TorneLio.Tests
             Assert.Equal("ALTEVEX - Versão: 1.0.0.0", menu.Text);
             Assert.Equal("Servidor: pgsql.habitacao.example", Ui.Campo<Label>(menu, "lblServidor").Text);
             Assert.Equal(3, BancoDados.tipoConexao);
-            menu.Close();
+            // The update check at start runs in the background and stays silent.
+            Assert.StartsWith("Não há atualização disponível", EsperarAtualizacao());
+            Application.DoEvents();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "MessageBoxForm");
+            Ui.Clicar(menu, "toolStripButtonSair_Click");
+            Assert.True(menu.IsDisposed);
+        }
+
+        [Fact]
+        public void VerificarAtualizacoesRespondePeloFeedLocal()
+        {
+            MenuPrincipal menu = Ui.AbrirPrincipal();
+            EsperarAtualizacao();
+            Ui.Clicar(menu, "verificarAtualizaçõesToolStripMenuItem_Click");
+            Assert.Equal("Não há atualização disponível. Versão atual: 1.0.0.0.", EsperarAtualizacao());
+            // F5 reports its answer in a message box (shown by the check's own thread).
+            Form caixa = null;
+            for (int i = 0; i < 100 && caixa == null; i++)
+            {
+                Thread.Sleep(100);
+                caixa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            }
+            Assert.NotNull(caixa);
+            caixa.Invoke(new MethodInvoker(() => caixa.DialogResult = DialogResult.OK));
+            Ui.Clicar(menu, "finalizarToolStripMenuItem_Click");
+        }
+
+        static string EsperarAtualizacao()
+        {
+            for (int i = 0; i < 100 && AutoUpdater.LastResult == null; i++)
+            {
+                Thread.Sleep(100);
+            }
+            return AutoUpdater.LastResult;
         }
 
         [Fact]
