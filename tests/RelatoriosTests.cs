@@ -94,6 +94,11 @@ namespace TorneLio.Tests
                 MenuPrincipal menu = Ui.AbrirPrincipal();
                 Ui.Clicar(menu, "contratosContábilidadeToolStripMenuItem_Click");
                 FormContratosContabil tela = Application.OpenForms.OfType<FormContratosContabil>().Single();
+                // Check: no date chosen.
+                Ui.Campo<ComboBox>(tela, "cmbData").SelectedIndex = -1;
+                Assert.Equal(new[] { "Selecione a data do histórico!" }, Ui.Executar(() => Ui.Clicar(tela, "btnGerar_Click")));
+                Assert.Equal(0, Ui.Campo<DataGridView>(tela, "gridParcelas").Rows.Count);
+
                 Ui.Campo<ComboBox>(tela, "cmbData").SelectedIndex = Ui.Campo<List<DateTime>>(tela, "datas").IndexOf(d);
                 Assert.Equal(d.ToString("dd/MM/yyyy"), Ui.Campo<ComboBox>(tela, "cmbData").Text);
                 Assert.Empty(Ui.Executar(() => Ui.Clicar(tela, "btnGerar_Click")));

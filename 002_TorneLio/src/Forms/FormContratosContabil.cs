@@ -196,13 +196,12 @@ namespace TorneLio.Forms
             this.gridParcelas.BackgroundColor = Color.WhiteSmoke;
             this.gridParcelas.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridParcelas.Columns.AddRange(new DataGridViewColumn[] {
-                coluna("contrato", "Contrato", 70, ""),
+                coluna("contrato", "Contrato", 90, ""),
                 coluna("nome", "Nome", 220, ""),
                 coluna("parcela", "Parcela", 55, ""),
                 coluna("parcelaTotal", "Parc. Cont.", 65, ""),
                 coluna("dataVencimento", "Vencimento", 85, "dd/MM/yyyy"),
                 coluna("valorParcela", "Valor Parcela", 90, "N2"),
-                coluna("dataPagamento", "Pagamento", 85, "dd/MM/yyyy"),
                 coluna("valorPago", "Valor Pago", 90, "N2"),
                 coluna("valorDevido", "Valor Devido", 90, "N2"),
                 coluna("valorAtrasado", "Valor Atrasado", 95, "N2")});

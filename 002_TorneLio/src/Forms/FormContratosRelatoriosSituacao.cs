@@ -99,7 +99,7 @@ namespace TorneLio.Forms
             montarGrade(this.gridContratos, this.groupBoxContratos, "Contratos: Plano do Financiamento x Valor da 1ª Parcela.");
             this.gridContratos.AutoGenerateColumns = false;
             this.gridContratos.Columns.AddRange(new DataGridViewColumn[] {
-                coluna("contrato", "Contrato", 70, ""),
+                coluna("contrato", "Contrato", 90, ""),
                 coluna("nome", "Nome", 250, ""),
                 coluna("data", "Data", 85, "dd/MM/yyyy"),
                 coluna("financiamento", "Financiamento", 90, ""),
