@@ -385,7 +385,7 @@ namespace TorneLio.Entidades
 
                 while (dr.Read())
                 {
-                    max = Convert.ToInt32(dr["insc"]) + 1;
+                    max = (dr["insc"] == DBNull.Value ? 0 : Convert.ToInt32(dr["insc"])) + 1;
                 }
                 conexao.Desconectar();
                 return max;

@@ -449,6 +449,7 @@ namespace TorneLio.Entidades
             sqlSelect.Append("select a.id, a.nome, a.cpf, a.rg, a.rg_uf, a.rg_emissor, concat('(',a.celular_ddd,')',a.celular) as celular, a.email, a.data_nascimento");
             sqlSelect.Append(", a.procedencia_cidade, a.procedencia_uf, a.nacionalidade, a.estado_civil, a.casamento_data, a.casamento_regime");
             sqlSelect.Append(", a.escolaridade, a.doenca, a.deficiencia, a.sexo, a.tipo, a.titular");
+            sqlSelect.Append(", case a.sexo when '1' then 'MASCULINO' when '2' then 'FEMININO' end as sexo_descricao");
             sqlSelect.Append(" from public.pessoas a " + condicao + order);
 
             try

@@ -42,6 +42,10 @@ namespace TorneLio.Forms
 
         string condicao = "";
         /// <summary>
+        /// The chosen (or newly created) person's id, set when the dialog closes with OK.
+        /// </summary>
+        public int idPessoa = 0;
+        /// <summary>
         /// Starts as name order to match rbtSequenciaNome, which the designer checks by default.
         /// </summary>
         string sequencia = " order by a.nome";
@@ -192,9 +196,75 @@ namespace TorneLio.Forms
             carregarPessoas();
         }
 
+        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != ColumnSelecionar.Index)
+            {
+                return;
+            }
+
+            idPessoa = Convert.ToInt32(dataGridView1.Rows[e.RowIndex].Cells[ColumnId.Index].Value);
+            DialogResult = DialogResult.OK;
+        }
+
         private void btnNovaInscricao_Click(object sender, EventArgs e)
         {
-            
+            string nome = txtNovoNome.Text.Trim();
+            string cpf = txtNovoCPF.Text.Trim();
+
+            if (nome == "" || txtNovoNome2.Text.Trim() == "")
+            {
+                MessageBox.Show("Informe e confirme o Nome.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            if (!nome.Equals(txtNovoNome2.Text.Trim()))
+            {
+                MessageBox.Show("Nome e confirmação do Nome estão diferentes, verifique.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            if (cpf.Length != 14)
+            {
+                MessageBox.Show("CPF:" + cpf + " inválido, verifique.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                if (row.Cells[ColumnCPF.Index].Value.ToString().Trim().Equals(cpf))
+                {
+                    MessageBox.Show("CPF: " + cpf + " já cadastrado, selecione a pessoa na lista.", "Informação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+            }
+
+            Pessoas pessoa = new Pessoas();
+            int id = pessoa.getId(BancoDados.tipoConexao);
+            if (id == 0)
+            {
+                MessageBox.Show("ERRO! - " + GlobalDesktop.msg, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            // incluir2 writes only id, name and CPF, but every parameter is bound, so no string
+            // may be null.
+            pessoa.id = id;
+            pessoa.nome = nome;
+            pessoa.cpf = cpf;
+            pessoa.titular = pessoa.rg = pessoa.rg_uf = pessoa.rg_emissor = pessoa.celular = pessoa.celular_ddd = "";
+            pessoa.email = pessoa.procedencia_cidade = pessoa.procedencia_uf = pessoa.nacionalidade = "";
+            pessoa.estado_civil = pessoa.casamento_regime = pessoa.escolaridade = pessoa.doenca = pessoa.deficiencia = "";
+            pessoa.sexo = pessoa.trabalho_tipo = pessoa.trabalho_empregador = pessoa.trabalho_cargo = pessoa.outra_renda_descricao = "";
+
+            if (!pessoa.incluir2(BancoDados.tipoConexao, pessoa))
+            {
+                MessageBox.Show("ERRO! - " + GlobalDesktop.msg, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            idPessoa = id;
+            DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -268,6 +338,7 @@ namespace TorneLio.Forms
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(800, 270);
             this.dataGridView1.TabIndex = 0;
+            this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             // 
             // groupBox2
             // 
