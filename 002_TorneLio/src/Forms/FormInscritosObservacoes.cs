@@ -133,6 +133,7 @@ namespace TorneLio.Forms
             c.hora = txtHora.Text;
 
             c.usuario = txtUsuario.Text.Trim();
+            c.maquina = "";
 
             c.titulo = txtTitulo.Text.Trim();
             c.descricao =txtDescricao.Text.Trim();
