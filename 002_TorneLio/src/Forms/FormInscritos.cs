@@ -729,6 +729,10 @@ namespace TorneLio.Forms
             this.btnFicha.Click += new EventHandler(this.btnFicha_Click);
             posicionar(this.panel1, this.btnFicha, "btnFicha", 850, 10, 120);
             this.btnFicha.Height = 30;
+            this.btnLocalizarNome.BackColor = Color.WhiteSmoke;
+            this.btnLocalizarCPF.BackColor = Color.WhiteSmoke;
+            this.btnNovaInscricao.BackColor = Color.WhiteSmoke;
+            this.btnFicha.BackColor = Color.WhiteSmoke;
             // 
             // dataGridView1: the registrations
             // 
