@@ -93,7 +93,8 @@ namespace TorneLio.Forms
 
         private void dgvContratos_SelectionChanged(object sender, EventArgs e)
         {
-            if (carregando || dgvContratos.CurrentRow == null)
+            // Closing the form clears the selection too.
+            if (carregando || Disposing || dgvContratos.Disposing || dgvContratos.CurrentRow == null)
             {
                 return;
             }
