@@ -260,13 +260,13 @@ namespace TorneLio.Forms
             this.btnPesquisar = new Button();
             this.txtNome = new TextBox();
             this.label4 = new Label();
-            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 128), new Size(960, 210));
+            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 128), new Size(960, 180));
             this.ColumnMarcar = new DataGridViewCheckBoxColumn();
             this.label5 = new Label();
             this.dtpVencimento = new DateTimePicker();
             this.btnGerarBoleto = new Button();
             this.label6 = new Label();
-            this.dgvBoletos = novaGrade("dgvBoletos", new Point(10, 408), new Size(960, 170));
+            this.dgvBoletos = novaGrade("dgvBoletos", new Point(10, 373), new Size(960, 150));
             this.label7 = new Label();
             this.label8 = new Label();
             this.label9 = new Label();
@@ -369,13 +369,13 @@ namespace TorneLio.Forms
             // 
             // label5, dtpVencimento, btnGerarBoleto
             // 
-            novoRotulo(this, this.label5, "Vencimento do boleto:", 10, 350);
+            novoRotulo(this, this.label5, "Vencimento do boleto:", 10, 323);
             this.dtpVencimento.Format = DateTimePickerFormat.Short;
-            this.dtpVencimento.Location = new Point(150, 347);
+            this.dtpVencimento.Location = new Point(150, 320);
             this.dtpVencimento.Name = "dtpVencimento";
             this.dtpVencimento.Size = new Size(110, 21);
             this.dtpVencimento.TabIndex = 4;
-            this.btnGerarBoleto.Location = new Point(280, 345);
+            this.btnGerarBoleto.Location = new Point(280, 318);
             this.btnGerarBoleto.Name = "btnGerarBoleto";
             this.btnGerarBoleto.Size = new Size(120, 25);
             this.btnGerarBoleto.TabIndex = 5;
@@ -385,7 +385,7 @@ namespace TorneLio.Forms
             // 
             // label6, dgvBoletos
             // 
-            novoRotulo(this, this.label6, "Boletos do contrato.", 10, 390);
+            novoRotulo(this, this.label6, "Boletos do contrato.", 10, 355);
             this.dgvBoletos.ReadOnly = true;
             this.dgvBoletos.Columns.AddRange(new DataGridViewColumn[] {
             novaColuna("Boleto", 55),
@@ -406,25 +406,25 @@ namespace TorneLio.Forms
             // 
             // Baixar
             // 
-            novoRotulo(this, this.label7, "Pagamento:", 10, 591);
+            novoRotulo(this, this.label7, "Pagamento:", 10, 538);
             this.dtpPagamento.Format = DateTimePickerFormat.Short;
-            this.dtpPagamento.Location = new Point(85, 588);
+            this.dtpPagamento.Location = new Point(85, 535);
             this.dtpPagamento.Name = "dtpPagamento";
             this.dtpPagamento.Size = new Size(110, 21);
             this.dtpPagamento.TabIndex = 7;
-            novoRotulo(this, this.label8, "Crédito:", 210, 591);
+            novoRotulo(this, this.label8, "Crédito:", 210, 538);
             this.dtpCredito.Format = DateTimePickerFormat.Short;
-            this.dtpCredito.Location = new Point(265, 588);
+            this.dtpCredito.Location = new Point(265, 535);
             this.dtpCredito.Name = "dtpCredito";
             this.dtpCredito.Size = new Size(110, 21);
             this.dtpCredito.TabIndex = 8;
-            novoRotulo(this, this.label9, "Valor recebido:", 390, 591);
-            this.txtValorPago.Location = new Point(490, 588);
+            novoRotulo(this, this.label9, "Valor recebido:", 390, 538);
+            this.txtValorPago.Location = new Point(490, 535);
             this.txtValorPago.Name = "txtValorPago";
             this.txtValorPago.Size = new Size(100, 21);
             this.txtValorPago.TabIndex = 9;
             this.txtValorPago.Text = "0,00";
-            this.btnBaixar.Location = new Point(610, 586);
+            this.btnBaixar.Location = new Point(610, 533);
             this.btnBaixar.Name = "btnBaixar";
             this.btnBaixar.Size = new Size(120, 25);
             this.btnBaixar.TabIndex = 10;
@@ -436,7 +436,7 @@ namespace TorneLio.Forms
             // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(980, 625);
+            this.ClientSize = new Size(980, 570);
             this.Controls.Add(this.btnBaixar);
             this.Controls.Add(this.txtValorPago);
             this.Controls.Add(this.dtpCredito);

@@ -239,7 +239,7 @@ namespace TorneLio.Forms
             rotulo.AutoSize = true;
             rotulo.Location = new Point(x, y);
             rotulo.Text = texto;
-            caixa.Location = new Point(x, y + 16);
+            caixa.Location = new Point(x, y + 19);
             caixa.Size = new Size(largura, 21);
             caixa.ReadOnly = true;
             caixa.BackColor = Color.White;
@@ -258,9 +258,9 @@ namespace TorneLio.Forms
             this.txtCPF = new MaskedTextBox();
             this.btnLocalizarNome = new Button();
             this.btnLocalizarCPF = new Button();
-            this.dgvContratos = novaGrade("dgvContratos", new Point(10, 110), new Size(960, 190));
+            this.dgvContratos = novaGrade("dgvContratos", new Point(10, 108), new Size(1080, 150));
             this.ColumnContrato = (DataGridViewTextBoxColumn)novaColuna("Contrato", 90);
-            this.ColumnNome = (DataGridViewTextBoxColumn)novaColuna("Nome", 460);
+            this.ColumnNome = (DataGridViewTextBoxColumn)novaColuna("Nome", 560);
             this.ColumnCPF = (DataGridViewTextBoxColumn)novaColuna("CPF", 150);
             this.ColumnData = (DataGridViewTextBoxColumn)novaColuna("Data", 100);
             this.groupBox2 = new GroupBox();
@@ -288,8 +288,8 @@ namespace TorneLio.Forms
             this.txtDividaIPTU = new TextBoxDoubleD2();
             this.label14 = new Label();
             this.label15 = new Label();
-            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 440), new Size(620, 250));
-            this.dgvBoletos = novaGrade("dgvBoletos", new Point(640, 440), new Size(330, 250));
+            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 395), new Size(560, 200));
+            this.dgvBoletos = novaGrade("dgvBoletos", new Point(580, 395), new Size(510, 200));
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -304,7 +304,7 @@ namespace TorneLio.Forms
             this.panel1.Controls.Add(this.lblTitulo);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(980, 40);
+            this.panel1.Size = new Size(1100, 40);
             // 
             // lblTitulo
             // 
@@ -325,7 +325,7 @@ namespace TorneLio.Forms
             this.groupBox1.Controls.Add(this.btnLocalizarCPF);
             this.groupBox1.Location = new Point(10, 45);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new Size(960, 58);
+            this.groupBox1.Size = new Size(1080, 58);
             this.groupBox1.Text = "Localizar.";
             // 
             // label1
@@ -388,9 +388,9 @@ namespace TorneLio.Forms
             // 
             // groupBox2
             // 
-            this.groupBox2.Location = new Point(10, 305);
+            this.groupBox2.Location = new Point(10, 263);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new Size(960, 110);
+            this.groupBox2.Size = new Size(1080, 112);
             this.groupBox2.Text = "Contrato selecionado.";
             novoCampo(this.groupBox2, this.label3, "Contrato", this.txtContrato, 10, 18, 90);
             novoCampo(this.groupBox2, this.label4, "Titular", this.txtTitular, 110, 18, 380);
@@ -407,39 +407,39 @@ namespace TorneLio.Forms
             // label14
             // 
             this.label14.AutoSize = true;
-            this.label14.Location = new Point(10, 422);
+            this.label14.Location = new Point(10, 377);
             this.label14.Text = "Parcelas (valores de hoje).";
             // 
             // dgvParcelas
             // 
             this.dgvParcelas.Columns.AddRange(new DataGridViewColumn[] {
-            novaColuna("Parcela", 55),
-            novaColuna("Vencimento", 80),
-            novaColuna("Valor", 70),
-            novaColuna("Multa", 60),
-            novaColuna("Juros", 60),
-            novaColuna("Poupança", 65),
-            novaColuna("Valor Hoje", 75),
+            novaColuna("Parcela", 50),
+            novaColuna("Vencimento", 75),
+            novaColuna("Valor", 65),
+            novaColuna("Multa", 55),
+            novaColuna("Juros", 55),
+            novaColuna("Poupança", 60),
+            novaColuna("Valor Hoje", 70),
             novaColuna("Pago", 40, true),
-            novaColuna("Data Pgto", 80)});
+            novaColuna("Data Pgto", 75)});
             this.dgvParcelas.TabIndex = 5;
             // 
             // label15
             // 
             this.label15.AutoSize = true;
-            this.label15.Location = new Point(640, 422);
+            this.label15.Location = new Point(580, 377);
             this.label15.Text = "Boletos.";
             // 
             // dgvBoletos
             // 
             this.dgvBoletos.Columns.AddRange(new DataGridViewColumn[] {
-            novaColuna("Boleto", 50),
-            novaColuna("Emissão", 75),
-            novaColuna("Vencimento", 75),
+            novaColuna("Boleto", 45),
+            novaColuna("Emissão", 70),
+            novaColuna("Vencimento", 70),
             novaColuna("Parc. 1", 45),
             novaColuna("Parc. 2", 45),
             novaColuna("Qtde", 40),
-            novaColuna("Valor", 70),
+            novaColuna("Valor", 65),
             novaColuna("Pago", 40, true),
             novaColuna("Pagamento", 75)});
             this.dgvBoletos.TabIndex = 6;
@@ -448,7 +448,7 @@ namespace TorneLio.Forms
             // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(980, 700);
+            this.ClientSize = new Size(1100, 605);
             this.Controls.Add(this.dgvBoletos);
             this.Controls.Add(this.label15);
             this.Controls.Add(this.dgvParcelas);
