@@ -31,17 +31,9 @@ namespace TorneLio.Forms
 
         private void FormDiasCancelamento_Load(object sender, EventArgs e)
         {
-            // carregarDiasInscricao returns 0 on a failure too; only GlobalDesktop.msg tells it
-            // apart, so it is cleared first.
-            GlobalDesktop.msg = "";
+            // A failed query gives 0 as well.
             Configs c = new Configs();
             int dias = c.carregarDiasInscricao(BancoDados.tipoConexao);
-            if (GlobalDesktop.msg != "")
-            {
-                MessageBox.Show("ERRO! - " + GlobalDesktop.msg, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-
             txtDias.Text = dias.ToString();
         }
 

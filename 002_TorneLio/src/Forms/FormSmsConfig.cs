@@ -116,8 +116,10 @@ namespace TorneLio.Forms
                 coluna.Name = "Column" + char.ToUpper(propriedades[n][0]) + propriedades[n].Substring(1);
                 coluna.DataPropertyName = propriedades[n];
                 coluna.HeaderText = titulos[n];
-                coluna.Width = larguras[n];
+                // A width of 0 marks a hidden column.
                 coluna.Visible = larguras[n] > 0;
+                if (coluna.Visible)
+                    coluna.Width = larguras[n];
                 grade.Columns.Add(coluna);
             }
             return grade;
