@@ -200,14 +200,17 @@ namespace TorneLio.Tests
                 Ui.Clicar(menu, "printScreenToolStripMenuItem_Click");
                 FormPrintScreen tela = Application.OpenForms.OfType<FormPrintScreen>().Single();
                 Image imagem = Ui.Campo<PictureBox>(tela, "pbCaptura").Image;
-                Assert.Equal(menu.Size, imagem.Size);
+                Assert.Equal(menu.ClientSize, imagem.Size);
+                // Not a blank picture: the menu bar and the white work area differ.
+                Bitmap bmp = (Bitmap)imagem;
+                Assert.True(Enumerable.Range(0, bmp.Height / 5).Select(y => bmp.GetPixel(bmp.Width / 3, y * 5)).Distinct().Count() > 1);
 
                 string arquivo = Path.Combine(pasta, "tela.png");
                 Assert.Equal(new[] { "Imagem salva em " + arquivo }, Ui.Executar(() => Ui.Chamar(tela, "salvar", arquivo)));
                 using (Image salva = Image.FromFile(arquivo))
                 {
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, salva.RawFormat);
-                    Assert.Equal(menu.Size, salva.Size);
+                    Assert.Equal(menu.ClientSize, salva.Size);
                 }
 
                 // A folder that does not exist: the error is shown.

@@ -172,10 +172,10 @@ namespace TorneLio.Forms
             this.lblTitular2 = new Label();
             this.grpContratos = new GroupBox();
             this.lblContratos = new Label();
-            this.dgvContratos = novaGrade(new[] { "Contrato", "Data", "Nome", "CPF" }, new[] { 80, 90, 390, 120 });
+            this.dgvContratos = novaGrade(new[] { "Contrato", "Data", "Nome", "CPF" }, new[] { 75, 75, 155, 100 });
             this.grpEmpreendimentos = new GroupBox();
             this.lblEmpreendimentos = new Label();
-            this.dgvEmpreendimentos = novaGrade(new[] { "Empreendimento", "Data", "Nome", "CPF", "Cônjuge", "CPF Cônjuge" }, new[] { 150, 80, 150, 100, 120, 100 });
+            this.dgvEmpreendimentos = novaGrade(new[] { "Empreendimento", "Data", "Nome", "CPF", "Cônjuge", "CPF Cônjuge" }, new[] { 120, 75, 130, 100, 120, 100 });
             this.panel1.SuspendLayout();
             this.grpInscricao.SuspendLayout();
             this.grpContratos.SuspendLayout();
@@ -188,27 +188,27 @@ namespace TorneLio.Forms
             this.panel1.Controls.Add(this.lblTitulo);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(734, 46);
+            this.panel1.Size = new Size(900, 36);
             // 
             // lblTitulo
             // 
             this.lblTitulo.AutoSize = true;
             this.lblTitulo.Font = new Font("Arial", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.lblTitulo.ForeColor = Color.White;
-            this.lblTitulo.Location = new Point(10, 13);
+            this.lblTitulo.Location = new Point(10, 8);
             this.lblTitulo.Name = "lblTitulo";
             this.lblTitulo.Text = "Pesquisar CPF em Inscrições, Contratos e Empreendimentos.";
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(13, 62);
+            this.label1.Location = new Point(13, 49);
             this.label1.Name = "label1";
             this.label1.Text = "CPF:";
             // 
             // txtCPF
             // 
-            this.txtCPF.Location = new Point(50, 59);
+            this.txtCPF.Location = new Point(50, 46);
             this.txtCPF.Mask = "999,999,999-99";
             this.txtCPF.Name = "txtCPF";
             this.txtCPF.Size = new Size(110, 21);
@@ -216,7 +216,7 @@ namespace TorneLio.Forms
             // 
             // btnPesquisar
             // 
-            this.btnPesquisar.Location = new Point(170, 56);
+            this.btnPesquisar.Location = new Point(170, 43);
             this.btnPesquisar.Name = "btnPesquisar";
             this.btnPesquisar.Size = new Size(100, 27);
             this.btnPesquisar.TabIndex = 1;
@@ -230,83 +230,83 @@ namespace TorneLio.Forms
             this.grpInscricao.Controls.Add(this.lblSituacao);
             this.grpInscricao.Controls.Add(this.lblTitular1);
             this.grpInscricao.Controls.Add(this.lblTitular2);
-            this.grpInscricao.Location = new Point(13, 92);
+            this.grpInscricao.Location = new Point(13, 74);
             this.grpInscricao.Name = "grpInscricao";
-            this.grpInscricao.Size = new Size(708, 100);
+            this.grpInscricao.Size = new Size(874, 66);
             this.grpInscricao.Text = "Inscrição";
             // 
             // lblInscricao
             // 
-            this.lblInscricao.Location = new Point(10, 20);
+            this.lblInscricao.Location = new Point(10, 18);
             this.lblInscricao.Name = "lblInscricao";
-            this.lblInscricao.Size = new Size(340, 18);
+            this.lblInscricao.Size = new Size(420, 18);
             // 
             // lblSituacao
             // 
-            this.lblSituacao.Location = new Point(360, 20);
+            this.lblSituacao.Location = new Point(440, 18);
             this.lblSituacao.Name = "lblSituacao";
-            this.lblSituacao.Size = new Size(340, 18);
+            this.lblSituacao.Size = new Size(425, 18);
             // 
             // lblTitular1
             // 
-            this.lblTitular1.Location = new Point(10, 44);
+            this.lblTitular1.Location = new Point(10, 40);
             this.lblTitular1.Name = "lblTitular1";
-            this.lblTitular1.Size = new Size(690, 18);
+            this.lblTitular1.Size = new Size(420, 18);
             // 
             // lblTitular2
             // 
-            this.lblTitular2.Location = new Point(10, 68);
+            this.lblTitular2.Location = new Point(440, 40);
             this.lblTitular2.Name = "lblTitular2";
-            this.lblTitular2.Size = new Size(690, 18);
+            this.lblTitular2.Size = new Size(425, 18);
             // 
             // grpContratos
             // 
             this.grpContratos.Controls.Add(this.lblContratos);
             this.grpContratos.Controls.Add(this.dgvContratos);
-            this.grpContratos.Location = new Point(13, 200);
+            this.grpContratos.Location = new Point(13, 146);
             this.grpContratos.Name = "grpContratos";
-            this.grpContratos.Size = new Size(708, 160);
+            this.grpContratos.Size = new Size(430, 168);
             this.grpContratos.Text = "Contratos";
             // 
             // lblContratos
             // 
             this.lblContratos.Location = new Point(10, 18);
             this.lblContratos.Name = "lblContratos";
-            this.lblContratos.Size = new Size(690, 18);
+            this.lblContratos.Size = new Size(410, 18);
             // 
             // dgvContratos
             // 
             this.dgvContratos.Location = new Point(10, 38);
             this.dgvContratos.Name = "dgvContratos";
-            this.dgvContratos.Size = new Size(688, 112);
+            this.dgvContratos.Size = new Size(410, 120);
             // 
             // grpEmpreendimentos
             // 
             this.grpEmpreendimentos.Controls.Add(this.lblEmpreendimentos);
             this.grpEmpreendimentos.Controls.Add(this.dgvEmpreendimentos);
-            this.grpEmpreendimentos.Location = new Point(13, 368);
+            this.grpEmpreendimentos.Location = new Point(457, 146);
             this.grpEmpreendimentos.Name = "grpEmpreendimentos";
-            this.grpEmpreendimentos.Size = new Size(708, 160);
+            this.grpEmpreendimentos.Size = new Size(430, 168);
             this.grpEmpreendimentos.Text = "Empreendimentos";
             // 
             // lblEmpreendimentos
             // 
             this.lblEmpreendimentos.Location = new Point(10, 18);
             this.lblEmpreendimentos.Name = "lblEmpreendimentos";
-            this.lblEmpreendimentos.Size = new Size(690, 18);
+            this.lblEmpreendimentos.Size = new Size(410, 18);
             // 
             // dgvEmpreendimentos
             // 
             this.dgvEmpreendimentos.Location = new Point(10, 38);
             this.dgvEmpreendimentos.Name = "dgvEmpreendimentos";
-            this.dgvEmpreendimentos.Size = new Size(688, 112);
+            this.dgvEmpreendimentos.Size = new Size(410, 120);
             // 
             // FormPesquisarCPF
             // 
             this.AcceptButton = this.btnPesquisar;
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(734, 540);
+            this.ClientSize = new Size(900, 322);
             this.Controls.Add(this.grpEmpreendimentos);
             this.Controls.Add(this.grpContratos);
             this.Controls.Add(this.grpInscricao);

@@ -30,10 +30,16 @@ namespace TorneLio.Forms
 
         private void FormPrintScreen_Load(object sender, EventArgs e)
         {
-            // Taken in Load, before this window is shown, so the capture does not include it.
+            // Taken in Load, before this window is shown, so the capture does not include it. The
+            // pixels of the main window's area are copied from the screen (DrawToBitmap gives a
+            // blank image under Mono).
             Form principal = this.MdiParent;
-            captura = new Bitmap(principal.Width, principal.Height);
-            principal.DrawToBitmap(captura, new Rectangle(0, 0, principal.Width, principal.Height));
+            Rectangle area = principal.RectangleToScreen(principal.ClientRectangle);
+            captura = new Bitmap(area.Width, area.Height);
+            using (Graphics g = Graphics.FromImage(captura))
+            {
+                g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+            }
             pbCaptura.Image = captura;
         }
 
@@ -103,12 +109,12 @@ namespace TorneLio.Forms
             this.panel1.Controls.Add(this.btnFechar);
             this.panel1.Dock = DockStyle.Bottom;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(784, 58);
+            this.panel1.Size = new Size(640, 58);
             // 
             // btnSalvar
             // 
             this.btnSalvar.BackColor = SystemColors.Control;
-            this.btnSalvar.Location = new Point(230, 8);
+            this.btnSalvar.Location = new Point(165, 8);
             this.btnSalvar.Name = "btnSalvar";
             this.btnSalvar.Size = new Size(150, 42);
             this.btnSalvar.TabIndex = 0;
@@ -118,7 +124,7 @@ namespace TorneLio.Forms
             // btnFechar
             // 
             this.btnFechar.BackColor = SystemColors.Control;
-            this.btnFechar.Location = new Point(390, 8);
+            this.btnFechar.Location = new Point(325, 8);
             this.btnFechar.Name = "btnFechar";
             this.btnFechar.Size = new Size(150, 42);
             this.btnFechar.TabIndex = 1;
@@ -137,7 +143,7 @@ namespace TorneLio.Forms
             // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(784, 520);
+            this.ClientSize = new Size(640, 320);
             this.Controls.Add(this.pbCaptura);
             this.Controls.Add(this.panel1);
             this.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));

@@ -138,12 +138,12 @@ namespace TorneLio.Forms
             this.dgvDatas = novaGrade(
                 new[] { "id", "data", "tipo", "funcionario", "status", "qtdade", "invalidos" },
                 new[] { "Id", "Data", "Tipo", "Funcionário", "Status", "Quantidade", "Inválidos" },
-                new[] { 0, 130, 50, 180, 170, 90, 80 });
+                new[] { 0, 115, 40, 110, 70, 75, 65 });
             this.label4 = new Label();
             this.dgvEnviados = novaGrade(
                 new[] { "data", "telefone", "status", "mensagem", "contrato", "inscricao" },
                 new[] { "Data", "Telefone", "Status", "Mensagem", "Contrato", "Inscrição" },
-                new[] { 130, 100, 100, 250, 70, 70 });
+                new[] { 115, 95, 70, 200, 70, 70 });
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -153,54 +153,54 @@ namespace TorneLio.Forms
             this.panel1.Controls.Add(this.lblTitulo);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(744, 46);
+            this.panel1.Size = new Size(900, 36);
             // 
             // lblTitulo
             // 
             this.lblTitulo.AutoSize = true;
             this.lblTitulo.Font = new Font("Arial", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.lblTitulo.ForeColor = Color.White;
-            this.lblTitulo.Location = new Point(10, 13);
+            this.lblTitulo.Location = new Point(10, 8);
             this.lblTitulo.Name = "lblTitulo";
             this.lblTitulo.Text = "Painel SMS.";
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(13, 56);
+            this.label1.Location = new Point(13, 40);
             this.label1.Name = "label1";
             this.label1.Text = "Texto padrão (inscrições):";
             // 
             // txtPadrao
             // 
-            this.txtPadrao.Location = new Point(13, 74);
+            this.txtPadrao.Location = new Point(13, 56);
             this.txtPadrao.Multiline = true;
             this.txtPadrao.Name = "txtPadrao";
             this.txtPadrao.ScrollBars = ScrollBars.Vertical;
-            this.txtPadrao.Size = new Size(350, 80);
+            this.txtPadrao.Size = new Size(360, 60);
             this.txtPadrao.TabIndex = 0;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(380, 56);
+            this.label2.Location = new Point(387, 40);
             this.label2.Name = "label2";
             this.label2.Text = "Texto personalizado (inscrições):";
             // 
             // txtPersonalizado
             // 
-            this.txtPersonalizado.Location = new Point(380, 74);
+            this.txtPersonalizado.Location = new Point(387, 56);
             this.txtPersonalizado.Multiline = true;
             this.txtPersonalizado.Name = "txtPersonalizado";
             this.txtPersonalizado.ScrollBars = ScrollBars.Vertical;
-            this.txtPersonalizado.Size = new Size(350, 80);
+            this.txtPersonalizado.Size = new Size(360, 60);
             this.txtPersonalizado.TabIndex = 1;
             // 
             // btnSalvar
             // 
-            this.btnSalvar.Location = new Point(580, 160);
+            this.btnSalvar.Location = new Point(760, 56);
             this.btnSalvar.Name = "btnSalvar";
-            this.btnSalvar.Size = new Size(150, 30);
+            this.btnSalvar.Size = new Size(127, 60);
             this.btnSalvar.TabIndex = 2;
             this.btnSalvar.Text = "Salvar Textos";
             this.btnSalvar.UseVisualStyleBackColor = true;
@@ -209,37 +209,37 @@ namespace TorneLio.Forms
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new Point(13, 196);
+            this.label3.Location = new Point(13, 124);
             this.label3.Name = "label3";
             this.label3.Text = "Histórico de envios:";
             // 
             // dgvDatas
             // 
-            this.dgvDatas.Location = new Point(13, 214);
+            this.dgvDatas.Location = new Point(13, 140);
             this.dgvDatas.Name = "dgvDatas";
-            this.dgvDatas.Size = new Size(717, 150);
+            this.dgvDatas.Size = new Size(430, 172);
             this.dgvDatas.TabIndex = 3;
             this.dgvDatas.SelectionChanged += new EventHandler(this.dgvDatas_SelectionChanged);
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new Point(13, 372);
+            this.label4.Location = new Point(457, 124);
             this.label4.Name = "label4";
             this.label4.Text = "SMS enviados no envio selecionado:";
             // 
             // dgvEnviados
             // 
-            this.dgvEnviados.Location = new Point(13, 390);
+            this.dgvEnviados.Location = new Point(457, 140);
             this.dgvEnviados.Name = "dgvEnviados";
-            this.dgvEnviados.Size = new Size(717, 150);
+            this.dgvEnviados.Size = new Size(430, 172);
             this.dgvEnviados.TabIndex = 4;
             // 
             // FormSmsConfig
             // 
             this.AutoScaleDimensions = new SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(744, 552);
+            this.ClientSize = new Size(900, 322);
             this.Controls.Add(this.dgvEnviados);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.dgvDatas);
