@@ -34,6 +34,9 @@ namespace TorneLio.Forms
             // pixels of the main window's area are copied from the screen (DrawToBitmap gives a
             // blank image under Mono).
             Form principal = this.MdiParent;
+            // Lets the menu that opened this screen close and the window repaint first.
+            Application.DoEvents();
+            principal.Update();
             Rectangle area = principal.RectangleToScreen(principal.ClientRectangle);
             captura = new Bitmap(area.Width, area.Height);
             using (Graphics g = Graphics.FromImage(captura))
