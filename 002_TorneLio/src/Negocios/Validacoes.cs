@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Security.Cryptography;
 using System.Text;
 using Npgsql;
 
@@ -44,6 +45,20 @@ namespace TorneLio.Negocios
         public static DateTime dataHoraBrasilia()
         {
             return DateTime.UtcNow.AddHours(-3);
+        }
+
+        // SHA-256 do texto em UTF-8, em hexadecimal minúsculo (senhas em usuarios.senha_cripto).
+        public static string criptografar(string texto)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                StringBuilder sb = new StringBuilder();
+                foreach (byte b in sha.ComputeHash(Encoding.UTF8.GetBytes(texto)))
+                {
+                    sb.Append(b.ToString("x2"));
+                }
+                return sb.ToString();
+            }
         }
 
         public static bool testarConexao(string stringBD)
