@@ -212,33 +212,6 @@ namespace TorneLio.Forms
             base.Dispose(disposing);
         }
 
-        private static DataGridView novaGrade(string nome, Point local, Size tamanho)
-        {
-            DataGridView grade = new DataGridView();
-            grade.AllowUserToAddRows = false;
-            grade.AllowUserToDeleteRows = false;
-            grade.BackgroundColor = Color.WhiteSmoke;
-            grade.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grade.Location = local;
-            grade.Name = nome;
-            grade.RowHeadersVisible = false;
-            grade.RowTemplate.Height = 20;
-            grade.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grade.MultiSelect = false;
-            grade.Size = tamanho;
-            grade.Font = new Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            return grade;
-        }
-
-        private static DataGridViewColumn novaColuna(string titulo, int largura, bool marcar = false)
-        {
-            DataGridViewColumn coluna = marcar ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
-            coluna.HeaderText = titulo;
-            coluna.Width = largura;
-            coluna.ReadOnly = true;
-            return coluna;
-        }
-
         private static void novoRotulo(Control pai, Label rotulo, string texto, int x, int y)
         {
             rotulo.AutoSize = true;
@@ -260,13 +233,13 @@ namespace TorneLio.Forms
             this.btnPesquisar = new Button();
             this.txtNome = new TextBox();
             this.label4 = new Label();
-            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 128), new Size(960, 180));
+            this.dgvParcelas = Grades.novaGrade("dgvParcelas", new Point(10, 128), new Size(960, 180), false);
             this.ColumnMarcar = new DataGridViewCheckBoxColumn();
             this.label5 = new Label();
             this.dtpVencimento = new DateTimePicker();
             this.btnGerarBoleto = new Button();
             this.label6 = new Label();
-            this.dgvBoletos = novaGrade("dgvBoletos", new Point(10, 373), new Size(960, 150));
+            this.dgvBoletos = Grades.novaGrade("dgvBoletos", new Point(10, 373), new Size(960, 150), true);
             this.label7 = new Label();
             this.label8 = new Label();
             this.label9 = new Label();
@@ -357,13 +330,13 @@ namespace TorneLio.Forms
             this.ColumnMarcar.Width = 55;
             this.dgvParcelas.Columns.AddRange(new DataGridViewColumn[] {
             this.ColumnMarcar,
-            novaColuna("Parcela", 60),
-            novaColuna("Vencimento", 90),
-            novaColuna("Valor", 90),
-            novaColuna("Multa", 80),
-            novaColuna("Juros", 80),
-            novaColuna("Poupança", 80),
-            novaColuna("Total", 90)});
+            Grades.novaColuna("Parcela", 60),
+            Grades.novaColuna("Vencimento", 90),
+            Grades.novaColuna("Valor", 90),
+            Grades.novaColuna("Multa", 80),
+            Grades.novaColuna("Juros", 80),
+            Grades.novaColuna("Poupança", 80),
+            Grades.novaColuna("Total", 90)});
             this.dgvParcelas.TabIndex = 3;
             this.dgvParcelas.CurrentCellDirtyStateChanged += new EventHandler(this.dgvParcelas_CurrentCellDirtyStateChanged);
             // 
@@ -386,22 +359,21 @@ namespace TorneLio.Forms
             // label6, dgvBoletos
             // 
             novoRotulo(this, this.label6, "Boletos do contrato.", 10, 355);
-            this.dgvBoletos.ReadOnly = true;
             this.dgvBoletos.Columns.AddRange(new DataGridViewColumn[] {
-            novaColuna("Boleto", 55),
-            novaColuna("Emissão", 75),
-            novaColuna("Vencimento", 75),
-            novaColuna("Parc. 1", 50),
-            novaColuna("Parc. 2", 50),
-            novaColuna("Qtde", 40),
-            novaColuna("Valor", 75),
-            novaColuna("Multa", 65),
-            novaColuna("Juros", 65),
-            novaColuna("Poupança", 65),
-            novaColuna("Total", 75),
-            novaColuna("Pago", 40, true),
-            novaColuna("Pagamento", 75),
-            novaColuna("Crédito", 75)});
+            Grades.novaColuna("Boleto", 55),
+            Grades.novaColuna("Emissão", 75),
+            Grades.novaColuna("Vencimento", 75),
+            Grades.novaColuna("Parc. 1", 50),
+            Grades.novaColuna("Parc. 2", 50),
+            Grades.novaColuna("Qtde", 40),
+            Grades.novaColuna("Valor", 75),
+            Grades.novaColuna("Multa", 65),
+            Grades.novaColuna("Juros", 65),
+            Grades.novaColuna("Poupança", 65),
+            Grades.novaColuna("Total", 75),
+            Grades.novaColuna("Pago", 40, true),
+            Grades.novaColuna("Pagamento", 75),
+            Grades.novaColuna("Crédito", 75)});
             this.dgvBoletos.TabIndex = 6;
             // 
             // Baixar

@@ -207,33 +207,6 @@ namespace TorneLio.Forms
         private DataGridViewTextBoxColumn ColumnCPF;
         private DataGridViewTextBoxColumn ColumnData;
 
-        private static DataGridView novaGrade(string nome, Point local, Size tamanho)
-        {
-            DataGridView grade = new DataGridView();
-            grade.AllowUserToAddRows = false;
-            grade.AllowUserToDeleteRows = false;
-            grade.BackgroundColor = Color.WhiteSmoke;
-            grade.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grade.Location = local;
-            grade.Name = nome;
-            grade.ReadOnly = true;
-            grade.RowHeadersVisible = false;
-            grade.RowTemplate.Height = 20;
-            grade.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grade.MultiSelect = false;
-            grade.Size = tamanho;
-            grade.Font = new Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            return grade;
-        }
-
-        private static DataGridViewColumn novaColuna(string titulo, int largura, bool marcar = false)
-        {
-            DataGridViewColumn coluna = marcar ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
-            coluna.HeaderText = titulo;
-            coluna.Width = largura;
-            return coluna;
-        }
-
         private static void novoCampo(Control pai, Label rotulo, string texto, TextBox caixa, int x, int y, int largura)
         {
             rotulo.AutoSize = true;
@@ -258,11 +231,11 @@ namespace TorneLio.Forms
             this.txtCPF = new MaskedTextBox();
             this.btnLocalizarNome = new Button();
             this.btnLocalizarCPF = new Button();
-            this.dgvContratos = novaGrade("dgvContratos", new Point(10, 108), new Size(1080, 150));
-            this.ColumnContrato = (DataGridViewTextBoxColumn)novaColuna("Contrato", 90);
-            this.ColumnNome = (DataGridViewTextBoxColumn)novaColuna("Nome", 560);
-            this.ColumnCPF = (DataGridViewTextBoxColumn)novaColuna("CPF", 150);
-            this.ColumnData = (DataGridViewTextBoxColumn)novaColuna("Data", 100);
+            this.dgvContratos = Grades.novaGrade("dgvContratos", new Point(10, 108), new Size(1080, 150), true);
+            this.ColumnContrato = (DataGridViewTextBoxColumn)Grades.novaColuna("Contrato", 90);
+            this.ColumnNome = (DataGridViewTextBoxColumn)Grades.novaColuna("Nome", 560);
+            this.ColumnCPF = (DataGridViewTextBoxColumn)Grades.novaColuna("CPF", 150);
+            this.ColumnData = (DataGridViewTextBoxColumn)Grades.novaColuna("Data", 100);
             this.groupBox2 = new GroupBox();
             this.label3 = new Label();
             this.label4 = new Label();
@@ -288,8 +261,8 @@ namespace TorneLio.Forms
             this.txtDividaIPTU = new TextBoxDoubleD2();
             this.label14 = new Label();
             this.label15 = new Label();
-            this.dgvParcelas = novaGrade("dgvParcelas", new Point(10, 395), new Size(560, 200));
-            this.dgvBoletos = novaGrade("dgvBoletos", new Point(580, 395), new Size(510, 200));
+            this.dgvParcelas = Grades.novaGrade("dgvParcelas", new Point(10, 395), new Size(560, 200), true);
+            this.dgvBoletos = Grades.novaGrade("dgvBoletos", new Point(580, 395), new Size(510, 200), true);
             this.panel1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -413,15 +386,15 @@ namespace TorneLio.Forms
             // dgvParcelas
             // 
             this.dgvParcelas.Columns.AddRange(new DataGridViewColumn[] {
-            novaColuna("Parcela", 50),
-            novaColuna("Vencimento", 75),
-            novaColuna("Valor", 65),
-            novaColuna("Multa", 55),
-            novaColuna("Juros", 55),
-            novaColuna("Poupança", 60),
-            novaColuna("Valor Hoje", 70),
-            novaColuna("Pago", 40, true),
-            novaColuna("Data Pgto", 75)});
+            Grades.novaColuna("Parcela", 50),
+            Grades.novaColuna("Vencimento", 75),
+            Grades.novaColuna("Valor", 65),
+            Grades.novaColuna("Multa", 55),
+            Grades.novaColuna("Juros", 55),
+            Grades.novaColuna("Poupança", 60),
+            Grades.novaColuna("Valor Hoje", 70),
+            Grades.novaColuna("Pago", 40, true),
+            Grades.novaColuna("Data Pgto", 75)});
             this.dgvParcelas.TabIndex = 5;
             // 
             // label15
@@ -433,15 +406,15 @@ namespace TorneLio.Forms
             // dgvBoletos
             // 
             this.dgvBoletos.Columns.AddRange(new DataGridViewColumn[] {
-            novaColuna("Boleto", 45),
-            novaColuna("Emissão", 70),
-            novaColuna("Vencimento", 70),
-            novaColuna("Parc. 1", 45),
-            novaColuna("Parc. 2", 45),
-            novaColuna("Qtde", 40),
-            novaColuna("Valor", 65),
-            novaColuna("Pago", 40, true),
-            novaColuna("Pagamento", 75)});
+            Grades.novaColuna("Boleto", 45),
+            Grades.novaColuna("Emissão", 70),
+            Grades.novaColuna("Vencimento", 70),
+            Grades.novaColuna("Parc. 1", 45),
+            Grades.novaColuna("Parc. 2", 45),
+            Grades.novaColuna("Qtde", 40),
+            Grades.novaColuna("Valor", 65),
+            Grades.novaColuna("Pago", 40, true),
+            Grades.novaColuna("Pagamento", 75)});
             this.dgvBoletos.TabIndex = 6;
             // 
             // FormContratos

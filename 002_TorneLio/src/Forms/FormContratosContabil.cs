@@ -84,19 +84,6 @@ namespace TorneLio.Forms
             base.Dispose(disposing);
         }
 
-        private static DataGridViewTextBoxColumn coluna(string propriedade, string titulo, int largura, string formato)
-        {
-            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-            c.DataPropertyName = propriedade;
-            c.HeaderText = titulo;
-            c.Name = "Column" + propriedade;
-            c.Width = largura;
-            c.DefaultCellStyle.Format = formato;
-            if (formato == "N2")
-                c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            return c;
-        }
-
         private void InitializeComponent()
         {
             this.groupBox1 = new GroupBox();
@@ -196,15 +183,15 @@ namespace TorneLio.Forms
             this.gridParcelas.BackgroundColor = Color.WhiteSmoke;
             this.gridParcelas.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridParcelas.Columns.AddRange(new DataGridViewColumn[] {
-                coluna("contrato", "Contrato", 90, ""),
-                coluna("nome", "Nome", 220, ""),
-                coluna("parcela", "Parcela", 55, ""),
-                coluna("parcelaTotal", "Parc. Cont.", 65, ""),
-                coluna("dataVencimento", "Vencimento", 85, "dd/MM/yyyy"),
-                coluna("valorParcela", "Valor Parcela", 90, "N2"),
-                coluna("valorPago", "Valor Pago", 90, "N2"),
-                coluna("valorDevido", "Valor Devido", 90, "N2"),
-                coluna("valorAtrasado", "Valor Atrasado", 95, "N2")});
+                Grades.coluna("contrato", "Contrato", 90, ""),
+                Grades.coluna("nome", "Nome", 220, ""),
+                Grades.coluna("parcela", "Parcela", 55, ""),
+                Grades.coluna("parcelaTotal", "Parc. Cont.", 65, ""),
+                Grades.coluna("dataVencimento", "Vencimento", 85, "dd/MM/yyyy"),
+                Grades.coluna("valorParcela", "Valor Parcela", 90, "N2"),
+                Grades.coluna("valorPago", "Valor Pago", 90, "N2"),
+                Grades.coluna("valorDevido", "Valor Devido", 90, "N2"),
+                Grades.coluna("valorAtrasado", "Valor Atrasado", 95, "N2")});
             this.gridParcelas.Dock = DockStyle.Fill;
             this.gridParcelas.Name = "gridParcelas";
             this.gridParcelas.ReadOnly = true;

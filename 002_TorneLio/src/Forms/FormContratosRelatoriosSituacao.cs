@@ -51,19 +51,6 @@ namespace TorneLio.Forms
             base.Dispose(disposing);
         }
 
-        private static DataGridViewTextBoxColumn coluna(string propriedade, string titulo, int largura, string formato)
-        {
-            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-            c.DataPropertyName = propriedade;
-            c.HeaderText = titulo;
-            c.Name = "Column" + propriedade;
-            c.Width = largura;
-            c.DefaultCellStyle.Format = formato;
-            if (formato == "N2")
-                c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            return c;
-        }
-
         private static void montarGrade(DataGridView grid, GroupBox grupo, string titulo)
         {
             grid.AllowUserToAddRows = false;
@@ -99,14 +86,14 @@ namespace TorneLio.Forms
             montarGrade(this.gridContratos, this.groupBoxContratos, "Contratos: Plano do Financiamento x Valor da 1ª Parcela.");
             this.gridContratos.AutoGenerateColumns = false;
             this.gridContratos.Columns.AddRange(new DataGridViewColumn[] {
-                coluna("contrato", "Contrato", 90, ""),
-                coluna("nome", "Nome", 250, ""),
-                coluna("data", "Data", 85, "dd/MM/yyyy"),
-                coluna("financiamento", "Financiamento", 90, ""),
-                coluna("financiamentoData", "Data Financ.", 85, "dd/MM/yyyy"),
-                coluna("financiamentoParcelasPlano", "Parcelas Plano", 90, ""),
-                coluna("financiamentoParcelasValor", "Valor Parcela Plano", 120, "N2"),
-                coluna("valorParcelaInicial", "Valor 1ª Parcela", 110, "N2")});
+                Grades.coluna("contrato", "Contrato", 90, ""),
+                Grades.coluna("nome", "Nome", 250, ""),
+                Grades.coluna("data", "Data", 85, "dd/MM/yyyy"),
+                Grades.coluna("financiamento", "Financiamento", 90, ""),
+                Grades.coluna("financiamentoData", "Data Financ.", 85, "dd/MM/yyyy"),
+                Grades.coluna("financiamentoParcelasPlano", "Parcelas Plano", 90, ""),
+                Grades.coluna("financiamentoParcelasValor", "Valor Parcela Plano", 120, "N2"),
+                Grades.coluna("valorParcelaInicial", "Valor 1ª Parcela", 110, "N2")});
             this.gridContratos.Name = "gridContratos";
             // 
             // gridSituacao: the stored snapshots, all their columns

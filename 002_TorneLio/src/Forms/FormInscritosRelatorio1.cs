@@ -75,17 +75,6 @@ namespace TorneLio.Forms
             base.Dispose(disposing);
         }
 
-        private static DataGridViewTextBoxColumn coluna(string propriedade, string titulo, int largura, string formato)
-        {
-            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-            c.DataPropertyName = propriedade;
-            c.HeaderText = titulo;
-            c.Name = "Column" + propriedade;
-            c.Width = largura;
-            c.DefaultCellStyle.Format = formato;
-            return c;
-        }
-
         private static void montarGrade(DataGridView grid, GroupBox grupo, Label total, string titulo, params DataGridViewColumn[] colunas)
         {
             grid.AllowUserToAddRows = false;
@@ -181,25 +170,25 @@ namespace TorneLio.Forms
             // the three grids, each in its box with its count above it
             // 
             montarGrade(this.gridInscricoes, this.groupBoxInscricoes, this.lblTotalInscricoes, "Inscrições realizadas.",
-                coluna("inscricao", "Inscrição", 80, ""),
-                coluna("data_inscricao", "Data Inscrição", 100, "dd/MM/yyyy"),
-                coluna("situacao_descricao", "Situação", 100, ""),
-                coluna("titular1Nome", "Titular", 300, ""),
-                coluna("titular1CPF", "CPF", 120, ""));
+                Grades.coluna("inscricao", "Inscrição", 80, ""),
+                Grades.coluna("data_inscricao", "Data Inscrição", 100, "dd/MM/yyyy"),
+                Grades.coluna("situacao_descricao", "Situação", 100, ""),
+                Grades.coluna("titular1Nome", "Titular", 300, ""),
+                Grades.coluna("titular1CPF", "CPF", 120, ""));
             montarGrade(this.gridAtendidos, this.groupBoxAtendidos, this.lblTotalAtendidos, "Inscrições atendidas.",
-                coluna("inscricao", "Inscrição", 80, ""),
-                coluna("data_atendido", "Data Atendido", 100, "dd/MM/yyyy"),
-                coluna("data_inscricao", "Data Inscrição", 100, "dd/MM/yyyy"),
-                coluna("titular1Nome", "Titular", 300, ""),
-                coluna("atendimento", "Atendimento", 200, ""));
+                Grades.coluna("inscricao", "Inscrição", 80, ""),
+                Grades.coluna("data_atendido", "Data Atendido", 100, "dd/MM/yyyy"),
+                Grades.coluna("data_inscricao", "Data Inscrição", 100, "dd/MM/yyyy"),
+                Grades.coluna("titular1Nome", "Titular", 300, ""),
+                Grades.coluna("atendimento", "Atendimento", 200, ""));
             montarGrade(this.gridAtualizacoes, this.groupBoxAtualizacoes, this.lblTotalAtualizacoes, "Atualizações.",
-                coluna("inscricao", "Inscrição", 80, ""),
-                coluna("data", "Data", 100, "dd/MM/yyyy"),
-                coluna("hora", "Hora", 60, ""),
-                coluna("funcionario", "Funcionário", 120, ""),
-                coluna("t1Nome", "Titular", 250, ""),
-                coluna("situacao", "Situação", 100, ""),
-                coluna("atualizacoes", "Atualizações", 300, ""));
+                Grades.coluna("inscricao", "Inscrição", 80, ""),
+                Grades.coluna("data", "Data", 100, "dd/MM/yyyy"),
+                Grades.coluna("hora", "Hora", 60, ""),
+                Grades.coluna("funcionario", "Funcionário", 120, ""),
+                Grades.coluna("t1Nome", "Titular", 250, ""),
+                Grades.coluna("situacao", "Situação", 100, ""),
+                Grades.coluna("atualizacoes", "Atualizações", 300, ""));
             // 
             // tableLayoutPanel1
             // 
