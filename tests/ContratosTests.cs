@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Componentes;
-using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 using TorneLio.Negocios;
@@ -196,7 +195,6 @@ namespace TorneLio.Tests
     static class DadosContrato
     {
         static readonly Random Sorteio = new Random();
-        const string Banco = "Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false";
 
         public static int Numero()
         {
@@ -216,13 +214,7 @@ namespace TorneLio.Tests
 
         public static string Texto(string sql, params object[] valores)
         {
-            using (NpgsqlConnection c = new NpgsqlConnection(Banco))
-            {
-                c.Open();
-                NpgsqlCommand cmd = new NpgsqlCommand(sql, c);
-                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("@p" + i, valores[i]);
-                return Convert.ToString(cmd.ExecuteScalar(), CultureInfo.InvariantCulture);
-            }
+            return Convert.ToString(Ui.Sql(sql, valores), CultureInfo.InvariantCulture);
         }
 
         public static void Sql(string sql, params object[] valores)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 using Xunit;
@@ -181,33 +180,16 @@ namespace TorneLio.Tests
     // Rows the tests create and remove themselves, with parameterised SQL.
     static class EmpreendimentosDados
     {
-        const string Cnx = "Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false";
         static readonly Random Sorteio = new Random();
-
-        static NpgsqlCommand Comando(NpgsqlConnection c, string sql, object[] valores)
-        {
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, c);
-            for (int i = 0; i < valores.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, valores[i]);
-            return cmd;
-        }
 
         public static void Executar(string sql, params object[] valores)
         {
-            using (NpgsqlConnection c = new NpgsqlConnection(Cnx))
-            {
-                c.Open();
-                Comando(c, sql, valores).ExecuteNonQuery();
-            }
+            Ui.Sql(sql, valores);
         }
 
         public static T Escalar<T>(string sql, params object[] valores)
         {
-            using (NpgsqlConnection c = new NpgsqlConnection(Cnx))
-            {
-                c.Open();
-                return (T)Comando(c, sql, valores).ExecuteScalar();
-            }
+            return (T)Ui.Sql(sql, valores);
         }
 
         // A registration number (and person id) not used yet.

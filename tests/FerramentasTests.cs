@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Npgsql;
 using TorneLio.Forms;
 using Xunit;
 
@@ -19,13 +18,13 @@ namespace TorneLio.Tests
             string cpf = FerramentasBanco.CpfUnico();
             string nome = Ui.Unico("TITULAR CPF ");
             string empreend = Ui.Unico("EMPREEND CPF ");
-            int idPessoa = FerramentasBanco.Valor("insert into pessoas (id, nome, cpf) select coalesce(max(id), 0) + 1, @a, @b from pessoas returning id", nome, cpf);
-            int idInscricao = FerramentasBanco.Valor("insert into inscricoes (inscricao, situacao, id_titular1, id_titular2) select coalesce(max(inscricao), 0) + 1, 1, @a, 0 from inscricoes returning id", idPessoa);
-            int inscricao = FerramentasBanco.Valor("select inscricao from inscricoes where id = @a", idInscricao);
-            int registro = FerramentasBanco.Valor("insert into contratos (contrato, data, nome, cpf) select coalesce(max(contrato), 0) + 1, '2019-03-04', @a, @b from contratos returning registro", nome, cpf);
-            int contrato = FerramentasBanco.Valor("select contrato from contratos where registro = @a", registro);
-            int idEmpreend = FerramentasBanco.Valor("insert into empreendimentos (nome, data) values (@a, '2020-05-06') returning id", empreend);
-            int idEmpPessoa = FerramentasBanco.Valor("insert into empreend_pessoas (id_empreend, nome, cpf, nome_conj, cpf_conj) values (@a, @b, @c, '', '') returning id", idEmpreend, nome, cpf);
+            int idPessoa = FerramentasBanco.Valor("insert into pessoas (id, nome, cpf) select coalesce(max(id), 0) + 1, @p0, @p1 from pessoas returning id", nome, cpf);
+            int idInscricao = FerramentasBanco.Valor("insert into inscricoes (inscricao, situacao, id_titular1, id_titular2) select coalesce(max(inscricao), 0) + 1, 1, @p0, 0 from inscricoes returning id", idPessoa);
+            int inscricao = FerramentasBanco.Valor("select inscricao from inscricoes where id = @p0", idInscricao);
+            int registro = FerramentasBanco.Valor("insert into contratos (contrato, data, nome, cpf) select coalesce(max(contrato), 0) + 1, '2019-03-04', @p0, @p1 from contratos returning registro", nome, cpf);
+            int contrato = FerramentasBanco.Valor("select contrato from contratos where registro = @p0", registro);
+            int idEmpreend = FerramentasBanco.Valor("insert into empreendimentos (nome, data) values (@p0, '2020-05-06') returning id", empreend);
+            int idEmpPessoa = FerramentasBanco.Valor("insert into empreend_pessoas (id_empreend, nome, cpf, nome_conj, cpf_conj) values (@p0, @p1, @p2, '', '') returning id", idEmpreend, nome, cpf);
             try
             {
                 MenuPrincipal menu = Ui.AbrirPrincipal();
@@ -54,11 +53,11 @@ namespace TorneLio.Tests
             }
             finally
             {
-                FerramentasBanco.Executar("delete from empreend_pessoas where id = @a", idEmpPessoa);
-                FerramentasBanco.Executar("delete from empreendimentos where id = @a", idEmpreend);
-                FerramentasBanco.Executar("delete from contratos where registro = @a", registro);
-                FerramentasBanco.Executar("delete from inscricoes where id = @a", idInscricao);
-                FerramentasBanco.Executar("delete from pessoas where id = @a", idPessoa);
+                Ui.Sql("delete from empreend_pessoas where id = @p0", idEmpPessoa);
+                Ui.Sql("delete from empreendimentos where id = @p0", idEmpreend);
+                Ui.Sql("delete from contratos where registro = @p0", registro);
+                Ui.Sql("delete from inscricoes where id = @p0", idInscricao);
+                Ui.Sql("delete from pessoas where id = @p0", idPessoa);
             }
         }
 
@@ -95,7 +94,7 @@ namespace TorneLio.Tests
         [Fact]
         public void DiasCancelamentoCarregaESalva()
         {
-            object antes = FerramentasBanco.Ler("select dias_insc from codigos where registro = 1");
+            object antes = Ui.Sql("select dias_insc from codigos where registro = 1");
             try
             {
                 MenuPrincipal menu = Ui.AbrirPrincipal();
@@ -108,19 +107,19 @@ namespace TorneLio.Tests
                 txtDias.Text = "1.234";
                 var msgs = Ui.Executar(() => Ui.Clicar(tela, "btnSalvar_Click"));
                 Assert.Equal(new[] { "Dias para cancelamento salvos com sucesso!" }, msgs);
-                Assert.Equal(1234, FerramentasBanco.Ler("select dias_insc from codigos where registro = 1"));
+                Assert.Equal(1234, Ui.Sql("select dias_insc from codigos where registro = 1"));
                 menu.Close();
             }
             finally
             {
-                FerramentasBanco.Executar("update codigos set dias_insc = @a where registro = 1", antes);
+                Ui.Sql("update codigos set dias_insc = @p0 where registro = 1", antes);
             }
         }
 
         [Fact]
         public void PainelWhatsAppRecusaVazioESalvaCelular()
         {
-            object antes = FerramentasBanco.Ler("select celular_whats_enviar from codigos where registro = 1");
+            object antes = Ui.Sql("select celular_whats_enviar from codigos where registro = 1");
             string celular = "(41) 9" + FerramentasBanco.CpfUnico().Substring(0, 7);
             try
             {
@@ -132,28 +131,28 @@ namespace TorneLio.Tests
 
                 txtCelular.Text = "   ";
                 Assert.Equal(new[] { "Informe o celular para envio." }, Ui.Executar(() => Ui.Clicar(tela, "btnSalvar_Click")));
-                Assert.Equal(antes, FerramentasBanco.Ler("select celular_whats_enviar from codigos where registro = 1"));
+                Assert.Equal(antes, Ui.Sql("select celular_whats_enviar from codigos where registro = 1"));
 
                 txtCelular.Text = celular;
                 Assert.Equal(new[] { "Celular para envio salvo com sucesso!" }, Ui.Executar(() => Ui.Clicar(tela, "btnSalvar_Click")));
-                Assert.Equal(celular, FerramentasBanco.Ler("select celular_whats_enviar from codigos where registro = 1"));
+                Assert.Equal(celular, Ui.Sql("select celular_whats_enviar from codigos where registro = 1"));
                 menu.Close();
             }
             finally
             {
-                FerramentasBanco.Executar("update codigos set celular_whats_enviar = @a where registro = 1", antes);
+                Ui.Sql("update codigos set celular_whats_enviar = @p0 where registro = 1", antes);
             }
         }
 
         [Fact]
         public void PainelSMSSalvaTextosEMostraHistorico()
         {
-            object padrao = FerramentasBanco.Ler("select sms_texto_inscricoes_padrao from codigos where registro = 1");
-            object person = FerramentasBanco.Ler("select sms_texto_inscricoes_person from codigos where registro = 1");
+            object padrao = Ui.Sql("select sms_texto_inscricoes_padrao from codigos where registro = 1");
+            object person = Ui.Sql("select sms_texto_inscricoes_person from codigos where registro = 1");
             string funcionario = Ui.Unico("FUNC ");
             string mensagem = Ui.Unico("MENSAGEM ");
-            int idDatas = FerramentasBanco.Valor("insert into sms_datas (tipo, data, funcionario, status, qtdade, invalidos) values (1, '2021-02-03 10:20', @a, 'OK', 1, 0) returning id", funcionario);
-            int idEnviado = FerramentasBanco.Valor("insert into sms_enviados (id_sms_datas, tipo, data, telefone, status, mensagem, contrato, inscricao, empreend) values (@a, 1, '2021-02-03 10:20', '41999990000', 'ENVIADO', @b, 0, 7, 0) returning id", idDatas, mensagem);
+            int idDatas = FerramentasBanco.Valor("insert into sms_datas (tipo, data, funcionario, status, qtdade, invalidos) values (1, '2021-02-03 10:20', @p0, 'OK', 1, 0) returning id", funcionario);
+            int idEnviado = FerramentasBanco.Valor("insert into sms_enviados (id_sms_datas, tipo, data, telefone, status, mensagem, contrato, inscricao, empreend) values (@p0, 1, '2021-02-03 10:20', '41999990000', 'ENVIADO', @p1, 0, 7, 0) returning id", idDatas, mensagem);
             try
             {
                 MenuPrincipal menu = Ui.AbrirPrincipal();
@@ -177,15 +176,15 @@ namespace TorneLio.Tests
                 txtPadrao.Text = " " + Ui.Unico("PADRAO ") + " ";
                 txtPersonalizado.Text = Ui.Unico("PERSON ");
                 Assert.Equal(new[] { "Textos de SMS salvos com sucesso!" }, Ui.Executar(() => Ui.Clicar(tela, "btnSalvar_Click")));
-                Assert.Equal(txtPadrao.Text, FerramentasBanco.Ler("select sms_texto_inscricoes_padrao from codigos where registro = 1"));
-                Assert.Equal(txtPersonalizado.Text, FerramentasBanco.Ler("select sms_texto_inscricoes_person from codigos where registro = 1"));
+                Assert.Equal(txtPadrao.Text, Ui.Sql("select sms_texto_inscricoes_padrao from codigos where registro = 1"));
+                Assert.Equal(txtPersonalizado.Text, Ui.Sql("select sms_texto_inscricoes_person from codigos where registro = 1"));
                 menu.Close();
             }
             finally
             {
-                FerramentasBanco.Executar("update codigos set sms_texto_inscricoes_padrao = @a, sms_texto_inscricoes_person = @b where registro = 1", padrao, person);
-                FerramentasBanco.Executar("delete from sms_enviados where id = @a", idEnviado);
-                FerramentasBanco.Executar("delete from sms_datas where id = @a", idDatas);
+                Ui.Sql("update codigos set sms_texto_inscricoes_padrao = @p0, sms_texto_inscricoes_person = @p1 where registro = 1", padrao, person);
+                Ui.Sql("delete from sms_enviados where id = @p0", idEnviado);
+                Ui.Sql("delete from sms_datas where id = @p0", idDatas);
             }
         }
 
@@ -229,28 +228,9 @@ namespace TorneLio.Tests
     // Direct database access for the rows these tests create and the settings they restore.
     static class FerramentasBanco
     {
-        const string Conexao = "Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false";
-
-        public static object Ler(string sql, params object[] valores)
-        {
-            using (NpgsqlConnection c = new NpgsqlConnection(Conexao))
-            {
-                c.Open();
-                NpgsqlCommand cmd = new NpgsqlCommand(sql, c);
-                for (int n = 0; n < valores.Length; n++)
-                    cmd.Parameters.AddWithValue(((char)('a' + n)).ToString(), valores[n] ?? DBNull.Value);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         public static int Valor(string sql, params object[] valores)
         {
-            return Convert.ToInt32(Ler(sql, valores));
-        }
-
-        public static void Executar(string sql, params object[] valores)
-        {
-            Ler(sql, valores);
+            return Convert.ToInt32(Ui.Sql(sql, valores));
         }
 
         // An 11-digit CPF, formatted as the mask shows it (e.g. "123.456.789-01").

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using AutoUpdaterDotNET;
 using System.Windows.Forms;
-using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 using TorneLio.Negocios;
@@ -126,11 +125,7 @@ namespace TorneLio.Tests
         [Fact]
         public void CorrecaoPoupancaSomaTaxasDesdeOMesDoVencimentoAntesDeJunho2018()
         {
-            using (NpgsqlConnection c = new NpgsqlConnection("Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false"))
-            {
-                c.Open();
-                new NpgsqlCommand("delete from juros; insert into juros (data, poupanca) values ('2018-01-01', 0.5), ('2018-02-01', 0.4), ('2017-12-01', 9)", c).ExecuteNonQuery();
-            }
+            Ui.Sql("delete from juros; insert into juros (data, poupanca) values ('2018-01-01', 0.5), ('2018-02-01', 0.4), ('2017-12-01', 9)");
             valorComJuros calc = new valorComJuros();
             valorComJuros r = calc.calcular(3, 200, new DateTime(2018, 1, 15), new DateTime(2018, 3, 1), 2, false, false, true);
             Assert.Equal(200 * 0.9 / 100, r.ValorJurosPoupanca, 6);

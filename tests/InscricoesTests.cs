@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 using Xunit;
@@ -373,12 +372,8 @@ namespace TorneLio.Tests
 
         static string Sql(string comando)
         {
-            using (NpgsqlConnection c = new NpgsqlConnection("Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false"))
-            {
-                c.Open();
-                object r = new NpgsqlCommand(comando, c).ExecuteScalar();
-                return r == null || r is DBNull ? null : r.ToString();
-            }
+            object r = Ui.Sql(comando);
+            return r == null || r is DBNull ? null : r.ToString();
         }
     }
 }

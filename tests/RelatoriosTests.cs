@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 using Xunit;
@@ -41,7 +40,7 @@ namespace TorneLio.Tests
                 Inscricao(n + 4, d.AddDays(6), 2, d.AddDays(40));
                 Inscricao(n + 5, d.AddDays(7), 1, null);
                 Inscricao(n + 6, d.AddDays(-31), 3, d.AddDays(1));
-                Sql("insert into mutuarios_atualizacoes (inscricao, data, hora, funcionario, atualizacoes) values (@p0, @p1, '10:00', 'teste', 'Endereço'), (@p2, @p3, '11:00', 'teste', 'Renda'), (@p0, @p4, '12:00', 'teste', 'Fora')",
+                Ui.Sql("insert into mutuarios_atualizacoes (inscricao, data, hora, funcionario, atualizacoes) values (@p0, @p1, '10:00', 'teste', 'Endereço'), (@p2, @p3, '11:00', 'teste', 'Renda'), (@p0, @p4, '12:00', 'teste', 'Fora')",
                     n + 1, d.AddDays(1), n + 2, d.AddDays(6), d.AddDays(8));
 
                 MenuPrincipal menu = Ui.AbrirPrincipal();
@@ -70,8 +69,8 @@ namespace TorneLio.Tests
             }
             finally
             {
-                Sql("delete from inscricoes where inscricao between @p0 and @p1", n + 1, n + 6);
-                Sql("delete from mutuarios_atualizacoes where inscricao between @p0 and @p1", n + 1, n + 6);
+                Ui.Sql("delete from inscricoes where inscricao between @p0 and @p1", n + 1, n + 6);
+                Ui.Sql("delete from mutuarios_atualizacoes where inscricao between @p0 and @p1", n + 1, n + 6);
             }
         }
 
@@ -82,14 +81,14 @@ namespace TorneLio.Tests
             int contrato = NumeroLivre(), financ = NumeroLivre();
             try
             {
-                Sql("insert into contratos_historicos (data, contrato, nome, matricula, financiamento) values (@p0, @p1, 'CONTABIL TESTE', 0, @p2)", d, contrato, financ);
+                Ui.Sql("insert into contratos_historicos (data, contrato, nome, matricula, financiamento) values (@p0, @p1, 'CONTABIL TESTE', 0, @p2)", d, contrato, financ);
                 // 1 paid before the date; 2 paid after it (so unpaid then, and overdue); 3 unpaid
                 // and overdue; 4 due after the date: owed, not overdue.
                 string parcela = "insert into parcelas (contrato, financia, parcela, parc_cont, pago, vencto, data_pgto, vl_parc, valor) values (@p0, @p1, @p2, @p2, @p3, @p4, @p5, @p6, @p6)";
-                Sql(parcela, contrato, financ, 1, 1, d.AddDays(-60), d.AddDays(-58), 100m);
-                Sql(parcela, contrato, financ, 2, 1, d.AddDays(-30), d.AddDays(5), 110m);
-                Sql(parcela, contrato, financ, 3, 0, d.AddDays(-1), DBNull.Value, 120m);
-                Sql(parcela, contrato, financ, 4, 0, d.AddDays(25), DBNull.Value, 130m);
+                Ui.Sql(parcela, contrato, financ, 1, 1, d.AddDays(-60), d.AddDays(-58), 100m);
+                Ui.Sql(parcela, contrato, financ, 2, 1, d.AddDays(-30), d.AddDays(5), 110m);
+                Ui.Sql(parcela, contrato, financ, 3, 0, d.AddDays(-1), DBNull.Value, 120m);
+                Ui.Sql(parcela, contrato, financ, 4, 0, d.AddDays(25), DBNull.Value, 130m);
 
                 MenuPrincipal menu = Ui.AbrirPrincipal();
                 Ui.Clicar(menu, "contratosContábilidadeToolStripMenuItem_Click");
@@ -123,8 +122,8 @@ namespace TorneLio.Tests
             }
             finally
             {
-                Sql("delete from contratos_historicos where contrato = @p0 and financiamento = @p1", contrato, financ);
-                Sql("delete from parcelas where contrato = @p0 and financia = @p1", contrato, financ);
+                Ui.Sql("delete from contratos_historicos where contrato = @p0 and financiamento = @p1", contrato, financ);
+                Ui.Sql("delete from parcelas where contrato = @p0 and financia = @p1", contrato, financ);
             }
         }
 
@@ -136,10 +135,10 @@ namespace TorneLio.Tests
             try
             {
                 // c1: plan 120 x 150,00 but first instalment 175,50; c2: no plan, no instalments.
-                Sql("insert into contratos (contrato, financiamento, data, nome) values (@p0, @p1, '1980-05-02', 'SITUACAO UM'), (@p2, @p3, '1980-05-03', 'SITUACAO DOIS')", c1, f1, c2, f2);
-                Sql("insert into financiamentos (financiam, data, nparc, vparc) values (@p0, '1980-05-01', 120, 150)", f1);
-                Sql("insert into parcelas (contrato, financia, parcela, vl_parc) values (@p0, @p1, 1, 175.5), (@p0, @p1, 2, 999)", c1, f1);
-                id = Convert.ToInt32(Sql("insert into situacao_contratos (data, contratos, quitados) values (@p0, @p1, 7) returning id", DataLivre(), c1));
+                Ui.Sql("insert into contratos (contrato, financiamento, data, nome) values (@p0, @p1, '1980-05-02', 'SITUACAO UM'), (@p2, @p3, '1980-05-03', 'SITUACAO DOIS')", c1, f1, c2, f2);
+                Ui.Sql("insert into financiamentos (financiam, data, nparc, vparc) values (@p0, '1980-05-01', 120, 150)", f1);
+                Ui.Sql("insert into parcelas (contrato, financia, parcela, vl_parc) values (@p0, @p1, 1, 175.5), (@p0, @p1, 2, 999)", c1, f1);
+                id = Convert.ToInt32(Ui.Sql("insert into situacao_contratos (data, contratos, quitados) values (@p0, @p1, 7) returning id", DataLivre(), c1));
 
                 MenuPrincipal menu = Ui.AbrirPrincipal();
                 Ui.Clicar(menu, "contratosSituaçãoErrosToolStripMenuItem_Click");
@@ -162,10 +161,10 @@ namespace TorneLio.Tests
             }
             finally
             {
-                Sql("delete from contratos where contrato in (@p0, @p1)", c1, c2);
-                Sql("delete from financiamentos where financiam = @p0", f1);
-                Sql("delete from parcelas where contrato = @p0 and financia = @p1", c1, f1);
-                Sql("delete from situacao_contratos where id = @p0", id);
+                Ui.Sql("delete from contratos where contrato in (@p0, @p1)", c1, c2);
+                Ui.Sql("delete from financiamentos where financiam = @p0", f1);
+                Ui.Sql("delete from parcelas where contrato = @p0 and financia = @p1", c1, f1);
+                Ui.Sql("delete from situacao_contratos where id = @p0", id);
             }
         }
 
@@ -176,20 +175,9 @@ namespace TorneLio.Tests
 
         static void Inscricao(int inscricao, DateTime data, int situacao, DateTime? atendido)
         {
-            Sql("insert into inscricoes (inscricao, data_inscricao, situacao, data_atendido) values (@p0, @p1, @p2, @p3)",
+            Ui.Sql("insert into inscricoes (inscricao, data_inscricao, situacao, data_atendido) values (@p0, @p1, @p2, @p3)",
                 inscricao, data, situacao, atendido.HasValue ? (object)atendido.Value : DBNull.Value);
         }
 
-        static object Sql(string sql, params object[] valores)
-        {
-            using (NpgsqlConnection c = new NpgsqlConnection("Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false"))
-            {
-                c.Open();
-                NpgsqlCommand cmd = new NpgsqlCommand(sql, c);
-                for (int i = 0; i < valores.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, valores[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
     }
 }

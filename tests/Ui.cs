@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Npgsql;
 using TorneLio.Entidades;
 using TorneLio.Forms;
 
@@ -66,6 +67,20 @@ namespace TorneLio.Tests
             try { acao(); }
             finally { timer.Stop(); timer.Dispose(); }
             return textos;
+        }
+
+        // Runs SQL with the values bound as @p0, @p1, ... on the program's database; returns the
+        // first value of the result.
+        public static object Sql(string sql, params object[] valores)
+        {
+            using (NpgsqlConnection c = new NpgsqlConnection("Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false"))
+            {
+                c.Open();
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, c);
+                for (int i = 0; i < valores.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, valores[i] ?? DBNull.Value);
+                return cmd.ExecuteScalar();
+            }
         }
 
         public static string Unico(string prefixo)
