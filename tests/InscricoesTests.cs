@@ -154,10 +154,11 @@ namespace TorneLio.Tests
             DataGridView grid = Ui.Campo<DataGridView>(tela, "dataGridView1");
             Assert.Equal(faixa, grid.CurrentRow.Cells["ColumnFaixa"].Value);
 
-            // ATENDIDO and CANCELADO stamp today in their date; back to AGUARDANDO stamps nothing.
+            // ATENDIDO and CANCELADO stamp today in their date and save the typed atendimento; back to AGUARDANDO stamps nothing.
             string hoje = DateTime.Today.ToString("yyyy-MM-dd");
+            Ui.Campo<TextBox>(tela, "txtAtendimento").Text = " PRESENCIAL ";
             Situacao(tela, "ATENDIDO");
-            Assert.Equal("2|" + hoje, Sql("select situacao || '|' || data_atendido from inscricoes where id = " + id));
+            Assert.Equal("2|" + hoje + "|PRESENCIAL", Sql("select situacao || '|' || data_atendido || '|' || atendimento from inscricoes where id = " + id));
             Situacao(tela, "CANCELADO");
             Assert.Equal("3|" + hoje + "|" + hoje, Sql("select situacao || '|' || data_atendido || '|' || data_cancelado from inscricoes where id = " + id));
             Assert.Equal("CANCELADO", grid.CurrentRow.Cells["ColumnSituacao"].Value);

@@ -51,6 +51,7 @@ namespace TorneLio.Forms
         private ComboBox cmbPrioridade;
         private TextBox txtPrioridadeMotivo;
         private TextBox txtFormaAtendimento;
+        private TextBox txtAtendimento;
         private TextBoxInt txtPessoasTotal;
         private TextBoxDoubleD2 txtRendaTotal;
         private TextBoxDoubleD2 txtRendaMedia;
@@ -198,6 +199,7 @@ namespace TorneLio.Forms
             cmbPrioridade.SelectedIndex = prioridades.FindIndex(p => p.id == c.prioridade);
             txtPrioridadeMotivo.Text = c.prioridade_motivo;
             txtFormaAtendimento.Text = c.forma_atendimento;
+            txtAtendimento.Text = c.atendimento;
             txtPessoasTotal.Text = c.pessoas_total.ToString();
             txtRendaTotal.Text = c.renda_total.ToString("N2");
             txtRendaMedia.Text = c.renda_media.ToString("N2");
@@ -360,7 +362,7 @@ namespace TorneLio.Forms
             {
                 DateTime atendido = c.situacao == 2 ? DateTime.Today : c.data_atendido;
                 DateTime cancelado = c.situacao == 3 ? DateTime.Today : c.data_cancelado;
-                if (!c.atualizarSituacao(BancoDados.tipoConexao, c.id, c.situacao, c.forma_atendimento, atendido, cancelado, "", c.faixa_salarial))
+                if (!c.atualizarSituacao(BancoDados.tipoConexao, c.id, c.situacao, c.forma_atendimento, atendido, cancelado, txtAtendimento.Text.Trim(), c.faixa_salarial))
                 {
                     MessageBox.Show("ERRO! - " + GlobalDesktop.msg, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -657,6 +659,7 @@ namespace TorneLio.Forms
             this.cmbPrioridade = new ComboBox();
             this.txtPrioridadeMotivo = new TextBox();
             this.txtFormaAtendimento = new TextBox();
+            this.txtAtendimento = new TextBox();
             this.txtPessoasTotal = new TextBoxInt();
             this.txtRendaTotal = new TextBoxDoubleD2();
             this.txtRendaMedia = new TextBoxDoubleD2();
@@ -805,8 +808,8 @@ namespace TorneLio.Forms
             rotulo(this.tabDados, "Motivo:", 600, 77);
             posicionar(this.tabDados, this.txtPrioridadeMotivo, "txtPrioridadeMotivo", 655, 74, 325);
 
-            rotulo(this.tabDados, "Atendimento:", 10, 109);
-            posicionar(this.tabDados, this.txtFormaAtendimento, "txtFormaAtendimento", 95, 106, 200);
+            rotulo(this.tabDados, "Forma de atendimento:", 10, 109);
+            posicionar(this.tabDados, this.txtFormaAtendimento, "txtFormaAtendimento", 140, 106, 155);
             rotulo(this.tabDados, "Pessoas:", 310, 109);
             posicionar(this.tabDados, this.txtPessoasTotal, "txtPessoasTotal", 385, 106, 60);
             rotulo(this.tabDados, "Renda Total:", 460, 109);
@@ -841,9 +844,12 @@ namespace TorneLio.Forms
             rotulo(this.tabDados, "UF:", 850, 205);
             posicionar(this.tabDados, this.txtEnderecoUf, "txtEnderecoUf", 880, 202, 40);
 
+            rotulo(this.tabDados, "Atendimento:", 10, 237);
+            posicionar(this.tabDados, this.txtAtendimento, "txtAtendimento", 95, 234, 420);
+
             this.btnSalvar.Text = "Salvar";
             this.btnSalvar.Click += new EventHandler(this.btnSalvar_Click);
-            posicionar(this.tabDados, this.btnSalvar, "btnSalvar", 95, 240, 150);
+            posicionar(this.tabDados, this.btnSalvar, "btnSalvar", 95, 272, 150);
             this.btnSalvar.Height = 32;
             // 
             // tabObservacoes
