@@ -38,7 +38,8 @@ namespace TorneLio.Tests
         }
 
         // Runs acao; each MessageBox it opens is answered with resposta and its text returned;
-        // any other modal window is handed to dialogo (which must close it).
+        // any other modal window is handed to dialogo (which must close it). The modal windows
+        // are disposed afterwards: left to the finalizer, Mono may hang the run at exit.
         public static List<string> Executar(Action acao, DialogResult resposta = DialogResult.OK, Action<Form> dialogo = null)
         {
             List<string> textos = new List<string>();
@@ -65,7 +66,12 @@ namespace TorneLio.Tests
             };
             timer.Start();
             try { acao(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                foreach (Form f in vistos) f.Dispose();
+            }
             return textos;
         }
 

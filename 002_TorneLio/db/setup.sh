@@ -10,7 +10,8 @@ if pg_lsclusters -h | grep -q '^15 *main '; then
 else
     pg_createcluster 15 main --start
 fi
-until pg_isready -q; do sleep 1; done
+for i in $(seq 60); do pg_isready -q && break; sleep 1; done
+pg_isready
 
 sql() { PGOPTIONS=--client-min-messages=warning runuser -u postgres -- psql -X -q -v ON_ERROR_STOP=1 "$@"; }
 
