@@ -217,26 +217,16 @@ namespace TorneLio.Tests
 
         // Login through the main window's menu; the dialog is filled and OK clicked, and closed
         // if the login was refused. Returns the messages shown. The click is queued to the dialog,
-        // so its message boxes are answered by the next ticks. The dialog and the message boxes it
-        // owns are disposed here: left to the finalizer, Mono lays out the disposed dialog again
-        // and the run fails or hangs at exit.
+        // so its message boxes are answered by the next ticks (and disposed by Ui.Executar).
         static List<string> Entrar(MenuPrincipal menu, string nome, string senha)
         {
-            Form tela = null;
-            List<string> msgs = Ui.Executar(() => Ui.Clicar(menu, "loginUsuárioToolStripMenuItem_Click"), dialogo: f =>
+            return Ui.Executar(() => Ui.Clicar(menu, "loginUsuárioToolStripMenuItem_Click"), dialogo: f => f.BeginInvoke((Action)(() =>
             {
-                tela = f;
-                f.BeginInvoke((Action)(() =>
-                {
-                    Ui.Campo<TextBox>(f, "txtUsuario").Text = nome;
-                    Ui.Campo<TextBox>(f, "txtSenha").Text = senha;
-                    Ui.Clicar(f, "btnEntrar_Click");
-                    foreach (Form caixa in f.OwnedForms) caixa.Dispose();
-                    if (f.Visible) f.DialogResult = DialogResult.Cancel;
-                }));
-            });
-            tela.Dispose();
-            return msgs;
+                Ui.Campo<TextBox>(f, "txtUsuario").Text = nome;
+                Ui.Campo<TextBox>(f, "txtSenha").Text = senha;
+                Ui.Clicar(f, "btnEntrar_Click");
+                if (f.Visible) f.DialogResult = DialogResult.Cancel;
+            })));
         }
 
         static void Preencher(FormUsuariosSenhas tela, string atual, string nova, string confirmar)
