@@ -35,6 +35,27 @@ namespace TorneLio.Tests
 
             Digitar(d5, "1234567");
             Assert.Equal("12,34567", d5.Text);
+
+            // A digit past the int range is ignored.
+            TextBox maior = new TextBoxInt();
+            Digitar(maior, "2147483647");
+            Assert.Equal("2.147.483.647", maior.Text);
+            Digitar(maior, "9");
+            Assert.Equal("2.147.483.647", maior.Text);
+        }
+
+        [Fact]
+        public void PerderOFocoAvisaQuemAssina()
+        {
+            TextBox[] caixas = { new TextBoxInt(), new TextBoxDoubleD2(), new TextBoxDoubleD3(), new TextBoxDoubleD4(), new TextBoxDoubleD5(),
+                                 new TextBoxDoubleD6(), new TextBoxDoubleD7(), new TextBoxDoubleD8(), new TextBoxDoubleD9() };
+            foreach (TextBox caixa in caixas)
+            {
+                int avisos = 0;
+                caixa.LostFocus += (s, e) => avisos++;
+                Ui.Chamar(caixa, "OnLostFocus", System.EventArgs.Empty);
+                Assert.Equal(1, avisos);
+            }
         }
 
         [Fact]

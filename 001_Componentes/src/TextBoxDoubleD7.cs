@@ -71,7 +71,7 @@ namespace Componentes
         //evento ao perder o foco
         protected override void OnLostFocus(EventArgs e)
         {
-
+            base.OnLostFocus(e);
         }
     }
 }

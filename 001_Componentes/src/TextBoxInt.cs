@@ -45,13 +45,21 @@ namespace Componentes
                 else
                     txt += e.KeyChar.ToString();
 
-                // Backspace on a single digit leaves an empty string, and int.Parse throws on an
-                // empty string, so it becomes "0" here.
+                // Backspace on a single digit leaves an empty string, which is no number, so it
+                // becomes "0" here.
                 if (txt == string.Empty) txt = "0";
+
+                // A digit that would take the value past the int range is ignored.
+                int valor;
+                if (!int.TryParse(txt, out valor))
+                {
+                    e.Handled = true;
+                    return;
+                }
 
                 // For example, "123" plus 4 gives "1.234". The "0,0" format always shows at least
                 // two digits, so 0 shows as "00" and 5 as "05".
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", int.Parse(txt));
+                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", valor);
                 txtBox.Select(txtBox.Text.Length, 0);
             }
             // Every key press is consumed, so non-digit characters never reach the text.
@@ -72,7 +80,7 @@ namespace Componentes
         //evento ao perder o foco
         protected override void OnLostFocus(EventArgs e)
         {
-
+            base.OnLostFocus(e);
         }
     }
 }
