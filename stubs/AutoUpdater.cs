@@ -1,7 +1,7 @@
 // Stand-in for AutoUpdater.NET (namespace AutoUpdaterDotNET). The real library is not served
 // by NuGet here, so this file provides only the members that Forms/MenuPrincipal.cs uses,
 // written from those calls. Start(url) does the real work on a background thread: it reads the
-// update XML (<item><version>1.2.3.4</version><url>http://...</url></item>), compares the
+// update XML (<item><version>1.2.3.4</version><url>https://...</url></item>), compares the
 // version with the running program's, and if it is newer downloads the file to DownloadPath,
 // starts it and closes the program.
 using System;

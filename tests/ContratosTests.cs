@@ -118,6 +118,78 @@ namespace TorneLio.Tests
         }
 
         [Fact]
+        public void ReajusteAnualUsaAsTaxasDePoupancaDoAno()
+        {
+            // Twelve months of 0,5% in 2019: the 13th instalment (January 2020) is adjusted by 6%.
+            int c = DadosContrato.Numero();
+            DadosContrato.Novo(c, Ui.Unico("REAJUSTE ").ToUpper(), DadosContrato.Cpf(), 2);
+            for (int mes = 1; mes <= 13; mes++)
+            {
+                DadosContrato.Parcela(c, mes, new DateTime(2019, 1, 10).AddMonths(mes - 1), 100, mes < 13);
+            }
+            DadosContrato.Sql("delete from juros where data between '2019-01-01' and '2020-12-01'");
+            DadosContrato.Sql("insert into juros (data, poupanca) select generate_series('2019-01-01'::date, '2019-12-01', '1 month'), 0.5");
+            try
+            {
+                List<Parcelas> lista = new Parcelas().listar(3, " where a.contrato = " + c, " order by a.parcela", true, 2, false);
+                Assert.Equal(6, lista[12].reajuste, 6);
+                Assert.Equal(106, lista[12].vl_parc, 6);
+                Assert.Equal("106", DadosContrato.Texto("select vl_parc from parcelas where contrato = @p0 and parcela = 13", c));
+            }
+            finally
+            {
+                DadosContrato.Sql("delete from juros where data between '2019-01-01' and '2020-12-01'");
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeParcelasTrazPagasEEmAberto()
+        {
+            int c = DadosContrato.Numero();
+            DadosContrato.Novo(c, Ui.Unico("RELATORIO ").ToUpper(), DadosContrato.Cpf(), 2);
+            DadosContrato.Parcela(c, 1, Hoje.AddDays(-30), 100, true);
+            DadosContrato.Parcela(c, 2, Hoje.AddDays(1), 100, false);
+
+            List<ParcelasRelatorio> lista = new ParcelasRelatorio().listar(3, " where p.contrato = " + c, " order by p.parcela");
+            Assert.Equal(new[] { 1, 0 }, lista.Select(p => p.pago));
+            Assert.Equal(Hoje.AddDays(-30), lista[0].dataPagamento);
+            Assert.Equal(DateTime.MinValue, lista[1].dataPagamento);
+        }
+
+        [Fact]
+        public void BoletoComTextosEmBrancoIncluiEBaixa()
+        {
+            int c = DadosContrato.Numero();
+            Boletos boleto = new Boletos { contrato = c, data = Hoje, vencto = Hoje, parc1 = 1, parc2 = 1, parcelas = 1, valorbol = 100 };
+            Assert.True(boleto.incluir(3, boleto));
+            boleto.id = Convert.ToInt32(Ui.Sql("select registro from boletos where contrato = @p0", c));
+            boleto.pago = 1;
+            boleto.pagto = Hoje;
+            boleto.valorbco = 100;
+            Assert.True(boleto.atualizarPago(3, boleto));
+            Assert.Equal("1|100", DadosContrato.Texto("select pago || '|' || valorbco from boletos where contrato = @p0", c));
+        }
+
+        [Fact]
+        public void ImovelIncluiEAtualiza()
+        {
+            int matricula = DadosContrato.Numero();
+            Imovel imovel = new Imovel();
+            foreach (var p in typeof(Imovel).GetProperties().Where(p => p.PropertyType == typeof(string))) p.SetValue(imovel, "");
+            imovel.matricula = matricula;
+            imovel.endereco = "RUA A";
+            Assert.Empty(Ui.Executar(() => Assert.True(imovel.incluir(3, imovel))));
+            int id = Convert.ToInt32(Ui.Sql("select registro from imovel where matricula = @p0", matricula));
+
+            Imovel lido = new Imovel().carregar(3, id);
+            Assert.Equal("RUA A", lido.endereco);
+            lido.endereco = "RUA B";
+            lido.valor = 1234.5;
+            Assert.Empty(Ui.Executar(() => Assert.True(lido.atualizar(3, lido))));
+            Assert.Equal("RUA B|1234.5", DadosContrato.Texto("select endereco || '|' || valor from imovel where registro = @p0", id));
+        }
+
+        [Fact]
         public void BoletoGeraParaParcelasMarcadasEBaixa()
         {
             Perfil.usuario = "teste";

@@ -68,6 +68,16 @@ namespace TorneLio.Tests
         }
 
         [Fact]
+        public void ConexaoDataTableExecutaAntesDeQualquerLeituraDaConexao()
+        {
+            Perfil.stringBD = "Server=pgsql.habitacao.example;Port=5432;Database=clientedb;Uid=clienteuser;Password=CHANGE_ME;pooling=false";
+            int marca = new Random().Next(1000000, int.MaxValue);
+            DAL.ConexaoDataTable.Run("insert into situacao_mutuarios (inscricoes) values (" + marca + ")");
+            Assert.Equal(1L, Ui.Sql("select count(*) from situacao_mutuarios where inscricoes = @p0", marca));
+            Ui.Sql("delete from situacao_mutuarios where inscricoes = @p0", marca);
+        }
+
+        [Fact]
         public void ValidacoesConvertemTextoEmNumero()
         {
             Assert.Equal(42, Validacoes.valorInt("42"));

@@ -260,6 +260,19 @@ namespace TorneLio.Tests
         }
 
         [Fact]
+        public void SituacaoDasInscricoesCarregaContagensEPercentuais()
+        {
+            InscricoesSituacao situacao = new InscricoesSituacao { data = new DateTime(2020, 1, 31), inscricoes = 10, aguardando = 6, atendido = 3, cancelado = 1,
+                termo_posse = 2, aguardandop = 60, atendidop = 30, canceladop = 10, termo_possep = 20 };
+            Assert.True(situacao.incluir(3, situacao));
+            string id = Sql("select max(id) from situacao_mutuarios");
+            InscricoesSituacao lida = new InscricoesSituacao().carregar(3, " where id = " + id);
+            Assert.Equal(new object[] { 10, 6, 3, 1, 2, 60.0, 30.0, 10.0, 20.0 }, new object[] { lida.inscricoes, lida.aguardando, lida.atendido,
+                lida.cancelado, lida.termo_posse, lida.aguardandop, lida.atendidop, lida.canceladop, lida.termo_possep });
+            Sql("delete from situacao_mutuarios where id = " + id);
+        }
+
+        [Fact]
         public void FichaMostraInscricaoTitularesFamiliaAtualizacoesEObservacoes()
         {
             Perfil.usuario = "teste";

@@ -99,12 +99,14 @@ namespace TorneLio.Tests
                 Assert.Equal("", txtSenha.Text);
                 Assert.True(Ui.Campo<CheckBox>(tela, "chkContratos").Checked);
                 Ui.Campo<TextBox>(tela, "txtNomeCompleto").Text = "Outro Nome";
+                Ui.Campo<TextBox>(tela, "txtEmail").Text = "outro@exemplo.br";
                 Ui.Campo<CheckBox>(tela, "chkInativo").Checked = true;
                 Ui.Campo<CheckBox>(tela, "chkContratos").Checked = false;
                 Assert.Equal(new[] { "Usuário salvo com sucesso!" }, Ui.Executar(() => Ui.Clicar(tela, "btnSalvar_Click")));
                 Usuarios u = Ler(nome);
                 Assert.Equal(Validacoes.criptografar("x1"), u.senhaCripto);
                 Assert.Equal("Outro Nome", u.nomeCompleto);
+                Assert.Equal("outro@exemplo.br", u.email);
                 Assert.Equal(1, u.inativo);
                 Assert.Equal(0, u.acesso_contratos);
 

@@ -1,6 +1,7 @@
 #!/bin/bash
 # Sets up PostgreSQL 15 for the program (run as root): roles clienteuser and soft, databases
-# clientedb (with schema.sql) and habitacao, and the hosts entry for pgsql.habitacao.example.
+# clientedb (with schema.sql) and habitacao, the hosts entry for pgsql.habitacao.example and
+# updates.example, and the certificate of the update feed.
 # Drops and re-creates both databases on every run.
 set -e
 cd "$(dirname "$0")"
@@ -33,5 +34,14 @@ PGPASSWORD=CHANGE_ME psql -X -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U clienteuser -
 
 line='127.0.0.1 pgsql.habitacao.example updates.example'
 grep -qxF "$line" /etc/hosts || echo "$line" >> /etc/hosts
+
+# the update feed (stubs/servir_atualizacao.py) is served over HTTPS: a certificate for
+# updates.example, made once and trusted by this machine (Mono takes it through its hook)
+crt=/usr/local/share/ca-certificates/updates.example.crt
+if [ ! -f "$crt" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=updates.example \
+        -addext subjectAltName=DNS:updates.example -keyout /etc/ssl/private/updates.example.key -out "$crt" 2>/dev/null
+    update-ca-certificates >/dev/null
+fi
 
 PGPASSWORD=CHANGE_ME psql -X -q -h pgsql.habitacao.example -U clienteuser -d clientedb -tA -c 'select registro from codigos'

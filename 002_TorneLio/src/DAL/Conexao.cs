@@ -67,7 +67,7 @@ namespace TorneLio.DAL
                 String stringBD = "";
                 string status = "";
                 int idnx = 0;
-                while (idnx < 900)
+                while (idnx < 2)
                 {
                     try
                     {

@@ -23,7 +23,7 @@ namespace TorneLio.DAL
 
         public static void Run(string queryString)
         {
-            NpgsqlCommand command = new NpgsqlCommand(queryString, connection);
+            NpgsqlCommand command = new NpgsqlCommand(queryString, Connection);
             command.ExecuteScalar();
             command.Dispose();
         }

@@ -101,19 +101,21 @@ namespace TorneLio.Entidades
         {
             StringBuilder query = new StringBuilder();
             query.Append("insert into public.imovel (");
-            query.Append("inscricao, data_inscricao, situacao, id_titular1, id_titular2, desativada");
-            query.Append(", ultima_atualizacao, proxima_atualizacao, forma_atendimento");
-            query.Append(", pessoas_total, renda_total, renda_media, faixa_salarial, prioridade, prioridade_motivo");
-            query.Append(", termo_posse, termo_posse_data, termo_posse_observacao, ocupacao, ocupacao_nome");
-            query.Append(", moradia_tipo_construcao, moradia_situacao, moradia_valor_aluguel, moradia_area_pma, moradia_area_pma_desde, log1");
-            query.Append(", endereco, endereco_numero, endereco_complemento, endereco_cep, endereco_cidade, endereco_uf, endereco_bairro");
+            query.Append("matricula, matricula_anterior, lote, quadra, loteamento");
+            query.Append(", endereco, numero, bairro, cep, metragem, confrontacoes, proprietario_anterior");
+            query.Append(", alteracoes, contratado, escriturado, indicacao, valor, termo_posse");
+            query.Append(", data_escriturado, data_termop, historico, inscricao, tipo");
+            query.Append(", itbi_valor, itbi_data, itbi_funcionario, itbi_historico, desativado");
+            query.Append(", situacao, observacao, compartilhado, cadastro_imob, data_cadastro");
+            query.Append(", latitude, longitude, log");
             query.Append(") values (");
-            query.Append("@inscricao, @data_inscricao, @situacao, @id_titular1, @id_titular2, @desativada");
-            query.Append(", @ultima_atualizacao, @proxima_atualizacao, @forma_atendimento");
-            query.Append(", @pessoas_total, @renda_total, @renda_media, @faixa_salarial, @prioridade, @prioridade_motivo");
-            query.Append(", @termo_posse, @termo_posse_data, @termo_posse_observacao, @ocupacao, @ocupacao_nome");
-            query.Append(", @moradia_tipo_construcao, @moradia_situacao, @moradia_valor_aluguel, @moradia_area_pma, @moradia_area_pma_desde, @log1");
-            query.Append(", @endereco, @endereco_numero, @endereco_complemento, @endereco_cep, @endereco_cidade, @endereco_uf, @endereco_bairro");
+            query.Append("@matricula, @matricula_anterior, @lote, @quadra, @loteamento");
+            query.Append(", @endereco, @numero, @bairro, @cep, @metragem, @confrontacoes, @proprietario_anterior");
+            query.Append(", @alteracoes, @contratado, @escriturado, @indicacao, @valor, @termo_posse");
+            query.Append(", @data_escriturado, @data_termop, @historico, @inscricao, @tipo");
+            query.Append(", @itbi_valor, @itbi_data, @itbi_funcionario, @itbi_historico, @desativado");
+            query.Append(", @situacao, @observacao, @compartilhado, @cadastro_imob, @data_cadastro");
+            query.Append(", @latitude, @longitude, @log");
             query.Append(")");
             try
             {
@@ -139,26 +141,21 @@ namespace TorneLio.Entidades
         {
             StringBuilder query = new StringBuilder();
             query.Append("update public.imovel set");
-            query.Append(" inscricao = @inscricao");
-            query.Append(", data_inscricao = @data_inscricao, situacao = @situacao");
-            query.Append(", id_titular1 = @id_titular1, id_titular2 = @id_titular2");
-            query.Append(", desativada = @desativada");
-            query.Append(", ultima_atualizacao = @ultima_atualizacao, proxima_atualizacao = @proxima_atualizacao");
-            query.Append(", forma_atendimento = @forma_atendimento");
-            query.Append(", pessoas_total = @pessoas_total");
-            query.Append(", renda_total = @renda_total");
-            query.Append(", renda_media = @renda_media");
-            query.Append(", faixa_salarial = @faixa_salarial");
-            query.Append(", prioridade = @prioridade, prioridade_motivo = @prioridade_motivo");
-            query.Append(", termo_posse = @termo_posse, termo_posse_data = @termo_posse_data, termo_posse_observacao = @termo_posse_observacao");
-            query.Append(", ocupacao = @ocupacao, ocupacao_nome = @ocupacao_nome");
-            query.Append(", moradia_tipo_construcao = @moradia_tipo_construcao");
-            query.Append(", moradia_situacao = @moradia_situacao, moradia_valor_aluguel = @moradia_valor_aluguel");
-            query.Append(", moradia_area_pma = @moradia_area_pma, moradia_area_pma_desde = @moradia_area_pma_desde");
-            query.Append(", endereco = @endereco, endereco_numero = @endereco_numero, endereco_complemento = @endereco_complemento");
-            query.Append(", endereco_cep = @endereco_cep, endereco_cidade = @endereco_cidade, endereco_uf = @endereco_uf, endereco_bairro = @endereco_bairro");
-            query.Append(", log1 = @log1");
-            query.Append(" where id = @id");
+            query.Append(" matricula = @matricula, matricula_anterior = @matricula_anterior");
+            query.Append(", lote = @lote, quadra = @quadra, loteamento = @loteamento");
+            query.Append(", endereco = @endereco, numero = @numero, bairro = @bairro, cep = @cep");
+            query.Append(", metragem = @metragem, confrontacoes = @confrontacoes");
+            query.Append(", proprietario_anterior = @proprietario_anterior, alteracoes = @alteracoes");
+            query.Append(", contratado = @contratado, escriturado = @escriturado");
+            query.Append(", indicacao = @indicacao, valor = @valor, termo_posse = @termo_posse");
+            query.Append(", data_escriturado = @data_escriturado, data_termop = @data_termop");
+            query.Append(", historico = @historico, inscricao = @inscricao, tipo = @tipo");
+            query.Append(", itbi_valor = @itbi_valor, itbi_data = @itbi_data");
+            query.Append(", itbi_funcionario = @itbi_funcionario, itbi_historico = @itbi_historico");
+            query.Append(", desativado = @desativado, situacao = @situacao, observacao = @observacao");
+            query.Append(", compartilhado = @compartilhado, cadastro_imob = @cadastro_imob, data_cadastro = @data_cadastro");
+            query.Append(", latitude = @latitude, longitude = @longitude, log = @log");
+            query.Append(" where registro = @id");
             try
             {
                 conexao.Conectar(cnx);

@@ -134,6 +134,15 @@ namespace TorneLio.Entidades
                 {
                     classe.id = Convert.ToInt32(dr["id"]);
                     try { classe.data = DateTime.Parse(dr["data"].ToString()); } catch { }
+                    classe.inscricoes = Validacoes.valorInt(dr["inscricoes"].ToString());
+                    classe.aguardando = Validacoes.valorInt(dr["aguardando"].ToString());
+                    classe.atendido = Validacoes.valorInt(dr["atendido"].ToString());
+                    classe.cancelado = Validacoes.valorInt(dr["cancelado"].ToString());
+                    classe.termo_posse = Validacoes.valorInt(dr["termo_posse"].ToString());
+                    classe.aguardandop = Validacoes.valorDouble(dr["aguardandop"].ToString());
+                    classe.atendidop = Validacoes.valorDouble(dr["atendidop"].ToString());
+                    classe.canceladop = Validacoes.valorDouble(dr["canceladop"].ToString());
+                    classe.termo_possep = Validacoes.valorDouble(dr["termo_possep"].ToString());
                 }
                 conexao.Desconectar();
                 return classe;

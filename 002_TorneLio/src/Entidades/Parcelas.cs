@@ -382,8 +382,6 @@ namespace TorneLio.Entidades
                                 DateTime dataRef1 = new DateTime(2024, 01, 01);
                                 DateTime dataRef2 = new DateTime(2025, 01, 01);
 
-                                listaP.poupanca = 10;
-
                                 if((listaP.vencto >= dataRef1 && listaP.vencto <= dataRef2) && listaP.poupanca > 0.4167)
                                 {
                                     listaP.poupanca = 0.4167;

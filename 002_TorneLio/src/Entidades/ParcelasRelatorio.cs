@@ -70,7 +70,16 @@ namespace TorneLio.Entidades
                     
                     p.dataVencimento = DateTime.Parse(registro["vencto"].ToString());
 
-                    p.dataPagamento = DateTime.Parse(registro["data_pgto"].ToString());
+                    try { p.dataPagamento = DateTime.Parse(registro["data_pgto"].ToString()); } catch { }
+
+                    try
+                    {
+                        p.pago = Convert.ToInt32(registro["pago"]);
+                    }
+                    catch
+                    {
+                        p.pago = 0;
+                    }
 
                     try
                     {

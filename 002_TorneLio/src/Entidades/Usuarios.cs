@@ -106,6 +106,7 @@ namespace TorneLio.Entidades
             auxString.Append(", nome_completo = @nome_completo");
             auxString.Append(", senha_cripto = @senha_cripto");
             auxString.Append(", departamento = @departamento");
+            auxString.Append(", email = @email");
             auxString.Append(", acesso_mutuarios = @acesso_mutuarios");
             auxString.Append(", acesso_reabilitar_mutuarios = @acesso_reabilitar_mutuarios");
             auxString.Append(", acesso_reabilitar_mutuarios2 = @acesso_reabilitar_mutuarios2");

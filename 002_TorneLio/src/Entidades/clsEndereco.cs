@@ -90,7 +90,9 @@ namespace TorneLio.Entidades
             }
          
            
-            DataRow row = ds.Tables["retorno"].Rows[0];
+            // A reply with no "retorno" row counts as result 0.
+            DataTable retorno = ds.Tables["retorno"];
+            DataRow row = retorno != null && retorno.Rows.Count > 0 ? retorno.Rows[0] : null;
             // Cleared up front so that an unsuccessful reply leaves only Logradouro filled.
             // TipoLogradouro stays null in that case.
             en.Logradouro = "";
@@ -99,9 +101,12 @@ namespace TorneLio.Entidades
             en.UF = "";
             en.IBGE = "";
 
-            // Only 1 fills the address. Any other code puts a user-facing message in Logradouro,
-            // so callers must check Resul before using Logradouro as a street name.
-            en.Resul = Int32.Parse(row["resultado"].ToString());
+            // Only 1 fills the address. Any other code (a non-numeric one counts as 0) puts a
+            // user-facing message in Logradouro, so callers must check Resul before using
+            // Logradouro as a street name.
+            int resul = 0;
+            if (row != null) Int32.TryParse(row["resultado"].ToString(), out resul);
+            en.Resul = resul;
 
             if (en.Resul == 1)
             {

@@ -42,9 +42,7 @@ namespace TorneLio.Forms
             else
                 this.lblStatus.ForeColor = Color.Green;
 
-            // Appends instead of replacing, so each test adds another " - status" after earlier
-            // results.
-            lblStatus.Text = lblStatus.Text + " - " + conexao.status;
+            lblStatus.Text = "Status: - " + conexao.status;
 
             conexao.Desconectar();
         }

@@ -102,10 +102,10 @@ namespace TorneLio.Forms
 
         private void InscritosObservacoes_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && this.ActiveControl != txtDescricao)
             {
                 // Enter acts like Tab and Shift+Enter moves backwards; suppressing the key keeps
-                // it from reaching the focused control.
+                // it from reaching the focused control. In the description Enter starts a new line.
                 e.SuppressKeyPress = true;
                 this.SelectNextControl(this.ActiveControl, !e.Shift, true, true, true);
             }
@@ -128,7 +128,12 @@ namespace TorneLio.Forms
             {
                 c.data = Convert.ToDateTime(txtData.Text);
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show("ERRO! - Data inválida!", "Informação",
+                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             c.hora = txtHora.Text;
 
@@ -405,6 +410,7 @@ namespace TorneLio.Forms
             this.Text = "Observações";
             this.TopMost = true;
             this.Load += new EventHandler(this.InscritosObservacoes_Load);
+            this.KeyPreview = true;
             this.KeyDown += new KeyEventHandler(this.InscritosObservacoes_KeyDown);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

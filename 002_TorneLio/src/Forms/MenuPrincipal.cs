@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.IO;
@@ -54,7 +55,7 @@ namespace TorneLio.Forms
                 BancoDados.banco = "habitacao";
                 BancoDados.porta = "5432";
                 BancoDados.usuario = "soft";
-                BancoDados.senha = "<db-password>";
+                BancoDados.senha = ConfigurationManager.AppSettings["senhaBanco"];
             }
             else if (conexao == 2)
             {
@@ -63,7 +64,7 @@ namespace TorneLio.Forms
                 BancoDados.banco = "habitacao";
                 BancoDados.porta = "5432";
                 BancoDados.usuario = "soft";
-                BancoDados.senha = "<db-password>";
+                BancoDados.senha = ConfigurationManager.AppSettings["senhaBanco"];
             }
             // Banco ONLINE (CLOUD)
             else if (conexao == 3)
@@ -73,7 +74,7 @@ namespace TorneLio.Forms
                 BancoDados.banco = "habitacao_nuvem";
                 BancoDados.porta = "5432";
                 BancoDados.usuario = "habitacao_nuvem";
-                BancoDados.senha = "<cloud-db-password>";
+                BancoDados.senha = ConfigurationManager.AppSettings["senhaNuvem"];
             }
 
 
@@ -239,7 +240,7 @@ namespace TorneLio.Forms
             AutoUpdater.Mandatory = true;
             AutoUpdater.UpdateMode = Mode.Forced;
             AutoUpdater.DownloadPath = System.Windows.Forms.Application.StartupPath;    
-            AutoUpdater.Start("http://updates.example/_AtualizaHabitacao/Atualizacao.xml");
+            AutoUpdater.Start("https://updates.example/_AtualizaHabitacao/Atualizacao.xml");
         }
 
 
