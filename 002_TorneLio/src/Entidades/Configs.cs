@@ -118,9 +118,9 @@ namespace TorneLio.Entidades
 
                 conexao.Desconectar();
 
-                // The save's result is not checked. If it fails, the incremented number is still
-                // returned and the error is left in GlobalDesktop.msg.
-                classe.atualizarBoletosRemessa(cnx, classe);
+                // If the save fails, no number is handed out: null, with the error left in
+                // GlobalDesktop.msg.
+                if (!classe.atualizarBoletosRemessa(cnx, classe)) return null;
 
                 // Left-pads with zeros to six characters. Numbers of six or more digits are kept
                 // whole, e.g. 1234567 stays "1234567".

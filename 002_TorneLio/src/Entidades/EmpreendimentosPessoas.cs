@@ -164,7 +164,7 @@ namespace TorneLio.Entidades
         {
             StringBuilder str = new StringBuilder();
             str.Append(" select id, id_empreend, empreend, data, nome, cpf, nome_conj, cpf_conj, observacao, data_sistema");
-            str.Append(", anulado, tinha_inscricao, ja_atendido, observacao2");
+            str.Append(", anulado, tinha_inscricao, ja_atendido, observacao2, inscricao, inscricao_conj");
             str.Append(" from public.empreend_pessoas a where id = " + id.ToString());
             try
             {
@@ -188,6 +188,8 @@ namespace TorneLio.Entidades
                     classe.observacao2 = dr["observacao2"].ToString();
                     classe.tinha_inscricao = Validacoes.valorInt(dr["tinha_inscricao"].ToString());
                     classe.ja_atendido = Validacoes.valorInt(dr["ja_atendido"].ToString());
+                    classe.inscricao = Validacoes.valorInt(dr["inscricao"].ToString());
+                    classe.inscricao_conj = Validacoes.valorInt(dr["inscricao_conj"].ToString());
                 }
                 conexao.Desconectar();
                 return classe;
@@ -225,6 +227,8 @@ namespace TorneLio.Entidades
                     classe.tipo_atendimento = dr["tipo_atendimento"].ToString();
                     classe.id_empreend = Validacoes.valorInt(dr["id_empreend"].ToString());
                     classe.anulado = Validacoes.valorInt(dr["anulado"].ToString());
+                    classe.inscricao = Validacoes.valorInt(dr["inscricao"].ToString());
+                    classe.inscricao_conj = Validacoes.valorInt(dr["inscricao_conj"].ToString());
                     classe.empreend = dr["empreendnome"].ToString().Trim();
                     classe.endereco = dr["endereco"].ToString().Trim();
                     try { classe.data = DateTime.Parse(dr["data"].ToString()); } catch { }
@@ -266,6 +270,7 @@ namespace TorneLio.Entidades
                     classe.tipo_atendimento = dr["tipo_atendimento"].ToString();
                     classe.id_empreend = Validacoes.valorInt(dr["id_empreend"].ToString());
                     classe.inscricao = Validacoes.valorInt(dr["inscricao"].ToString());
+                    classe.inscricao_conj = Validacoes.valorInt(dr["inscricao_conj"].ToString());
                     classe.tipo_data_atendimento = Validacoes.valorInt(dr["tipo_data_atendimento"].ToString());
                     classe.empreend = dr["empreendnome"].ToString().Trim();
                     classe.endereco = dr["endereco"].ToString().Trim();
