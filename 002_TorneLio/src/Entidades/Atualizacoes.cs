@@ -59,6 +59,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         }
 
@@ -100,19 +104,30 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public DataTable listarTable(int cnx, string condicao, string order)
         {
             string cmdstring = " select id, data_hora, descricao";
             cmdstring = cmdstring + " from public.atualizacoes" + condicao + order;
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(cmdstring, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(cmdstring, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
     }

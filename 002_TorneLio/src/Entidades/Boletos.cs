@@ -204,6 +204,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;//Retorna afirmativo que nao incluiu
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         } //Fim do metodo incluir
 
@@ -240,6 +244,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;//Retorna afirmativo que nao atualizou
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         } //Fim do metodo atualizar
 
@@ -268,6 +276,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = ex.Message;
                 return false;//Retorna afirmativo que nao atualizou
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
 
         }//Fim
@@ -300,6 +312,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + sql.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = ex.Message;
                 return false;//Retorna afirmativo que nao atualizou
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }//Fim
 
@@ -393,6 +409,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
 
         } //Fim do metodo carregar
@@ -502,31 +522,38 @@ namespace TorneLio.Entidades
         public DataTable listarTable(int cnx, String condicao, String order)
         {
             //Conectar BD
-            conexao.Conectar(cnx);
+            try
+            {
+                conexao.Conectar(cnx);
 
-            //String sql - passa as colunas e tabelas
+                //String sql - passa as colunas e tabelas
 
-            StringBuilder sql = new StringBuilder();
-            sql.Append("select registro, data, vencto, pagto, credito, validade");
-            sql.Append(" from public.boletos" + condicao + order);
-            //Conectar BD
-            conexao.Conectar(cnx);
-            //Associar leitura da string sql
-            NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
+                StringBuilder sql = new StringBuilder();
+                sql.Append("select registro, data, vencto, pagto, credito, validade");
+                sql.Append(" from public.boletos" + condicao + order);
+                //Conectar BD
+                conexao.Conectar(cnx);
+                //Associar leitura da string sql
+                NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
 
-            DataTable dt = new DataTable();
+                DataTable dt = new DataTable();
 
-            // Carregando os dados na tabela.
-            dt.Load(cmd.ExecuteReader());
+                // Carregando os dados na tabela.
+                dt.Load(cmd.ExecuteReader());
 
-            NpgsqlDataReader dr = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
 
-            //Desconecta o BD
-            conexao.Desconectar(); ;
+                //Desconecta o BD
+                conexao.Desconectar(); ;
 
-            //Retorna a função
+                //Retorna a função
 
-            return dt;
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         } //Fim do metodo listar
 

@@ -91,6 +91,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         /// <summary>
         /// Takes the next remittance number: reads the stored value, adds one and saves it back
@@ -143,6 +147,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
 
@@ -174,6 +182,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -218,6 +230,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Configs carregarSMSInscricoes(int cnx)
@@ -249,6 +265,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
 
@@ -279,6 +299,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         /// <summary>
         /// Binds only its own parameter instead of going through carregarParametros.
@@ -306,6 +330,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
 
@@ -332,6 +360,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         /// <summary>
@@ -363,6 +395,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return 0;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

@@ -331,6 +331,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Contratos carregarDados(int cnx, int Ncontrato)
@@ -359,6 +363,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -397,6 +405,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Contratos pesquisarContratoCPF(int cnx, int numero, string cpf)
@@ -432,6 +444,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -472,6 +488,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public void atualizarSituacao(int cnx, int contratoN, int quitadoC, int Total, int Pagas, int Restantes, int Atrasadas, DateTime Ultimo, DateTime Vencimento, double valorRestante, double valorAtrasado)
@@ -489,22 +509,29 @@ namespace TorneLio.Entidades
             sql.Append(", sit_vencto = @Vencimento");
             sql.Append(" where contrato = @contratoN");
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand();
-            cmd.Parameters.AddWithValue("@contratoN", contratoN);
-            cmd.Parameters.AddWithValue("@quitado", quitadoC);
-            cmd.Parameters.AddWithValue("@Total", Total);
-            cmd.Parameters.AddWithValue("@Pagas", Pagas);
-            cmd.Parameters.AddWithValue("@Restantes", Restantes);
-            cmd.Parameters.AddWithValue("@Atrasadas", Atrasadas);
-            cmd.Parameters.AddWithValue("@Ultimo", Ultimo);
-            cmd.Parameters.AddWithValue("@Vencimento", Vencimento);
-            cmd.Parameters.AddWithValue("@valorRestante", valorRestante);
-            cmd.Parameters.AddWithValue("@valorAtrasado", valorAtrasado);
-            cmd.Connection = conexao.c;
-            cmd.CommandText = sql.ToString();
-            cmd.ExecuteNonQuery();
-            conexao.Desconectar();
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand();
+                cmd.Parameters.AddWithValue("@contratoN", contratoN);
+                cmd.Parameters.AddWithValue("@quitado", quitadoC);
+                cmd.Parameters.AddWithValue("@Total", Total);
+                cmd.Parameters.AddWithValue("@Pagas", Pagas);
+                cmd.Parameters.AddWithValue("@Restantes", Restantes);
+                cmd.Parameters.AddWithValue("@Atrasadas", Atrasadas);
+                cmd.Parameters.AddWithValue("@Ultimo", Ultimo);
+                cmd.Parameters.AddWithValue("@Vencimento", Vencimento);
+                cmd.Parameters.AddWithValue("@valorRestante", valorRestante);
+                cmd.Parameters.AddWithValue("@valorAtrasado", valorAtrasado);
+                cmd.Connection = conexao.c;
+                cmd.CommandText = sql.ToString();
+                cmd.ExecuteNonQuery();
+                conexao.Desconectar();
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         
         public List<Contratos> listar(int cnx, string condicao, string order)
@@ -571,6 +598,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

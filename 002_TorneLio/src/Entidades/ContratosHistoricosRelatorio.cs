@@ -21,13 +21,20 @@ namespace TorneLio.Entidades
             sql += condicao;
             sql += order;
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public DataTable listarTable2(int cnx, string condicao, string order)
@@ -53,6 +60,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("DATATABLE String: " + sql + " - " + ex.Message, "Informação de Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

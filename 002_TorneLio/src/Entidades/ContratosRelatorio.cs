@@ -56,6 +56,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = vEx.Message;
                 return vl;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
 
@@ -193,6 +197,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + _select + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public List<ContratosRelatorio> listarSituacao(int cnx, string condicao, string sequencia)
@@ -232,6 +240,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + _select + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

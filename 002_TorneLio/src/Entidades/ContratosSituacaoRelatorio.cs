@@ -78,6 +78,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool excluir(int cnx, string dataAtualizacao)
@@ -100,6 +104,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public DataTable listarTable(int cnx, string condicao, string order)
@@ -111,13 +119,20 @@ namespace TorneLio.Entidades
             sql += condicao;
             sql += order;
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public DataTable listarTable2(string condicao, string order)
@@ -151,13 +166,20 @@ namespace TorneLio.Entidades
             string sql;
             sql = "SELECT distinct data FROM public.contratos_historicos order by data desc";
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
     }
 }

@@ -53,6 +53,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show(_insert.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool excluir(int id)
@@ -73,6 +77,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("ERRO!" + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -106,6 +114,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + _select.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -141,6 +153,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + _select + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

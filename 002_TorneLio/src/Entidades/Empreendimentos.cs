@@ -117,6 +117,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                this.conexao.Desconectar();
+            }
         }
 
         public bool atualizar(int cnx, Empreendimentos classe)
@@ -163,6 +167,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                this.conexao.Desconectar();
+            }
         }
 
         public bool excluir(int cnx, int id)
@@ -184,6 +192,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("ERRO!" + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 GlobalDesktop.msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                this.conexao.Desconectar();
             }
         }
 
@@ -238,6 +250,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                this.conexao.Desconectar();
+            }
         }
 
         public List<Empreendimentos> listar(int cnx, string condicao, string order)
@@ -287,16 +303,23 @@ namespace TorneLio.Entidades
 
         public DataTable listarTable(int cnx, string condicao, string order)
         {
-            this.conexao.Conectar(cnx);
-            string cmdText = "select id, data, nome, endereco, descricao, tipo_atendimento, grupos, pessoas, prioridades, tipo_data_atendimento";
-            string str1 = cmdText + " from public.empreendimentos" + condicao + order;
-            this.conexao.Conectar(cnx);
-            NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.conexao.c);
-            DataTable dataTable = new DataTable();
-            dataTable.Load(npgsqlCommand.ExecuteReader());
-            npgsqlCommand.ExecuteReader();
-            this.conexao.Desconectar();
-            return dataTable;
+            try
+            {
+                this.conexao.Conectar(cnx);
+                string cmdText = "select id, data, nome, endereco, descricao, tipo_atendimento, grupos, pessoas, prioridades, tipo_data_atendimento";
+                string str1 = cmdText + " from public.empreendimentos" + condicao + order;
+                this.conexao.Conectar(cnx);
+                NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.conexao.c);
+                DataTable dataTable = new DataTable();
+                dataTable.Load(npgsqlCommand.ExecuteReader());
+                npgsqlCommand.ExecuteReader();
+                this.conexao.Desconectar();
+                return dataTable;
+            }
+            finally
+            {
+                this.conexao.Desconectar();
+            }
         }
 
         public DataTable listarTable2(int cnx, string condicao, string order)

@@ -113,6 +113,10 @@ namespace TorneLio.Entidades
                     GlobalDesktop.msg = erro.Message;
                     return false;
                 }
+                finally
+                {
+                    conexao.Desconectar();
+                }
             }
 
 
@@ -135,6 +139,10 @@ namespace TorneLio.Entidades
                     MessageBox.Show("ERRO!"+ erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     GlobalDesktop.msg = erro.Message;
                     return false;
+                }
+                finally
+                {
+                    conexao.Desconectar();
                 }
             }
 
@@ -161,6 +169,10 @@ namespace TorneLio.Entidades
                     GlobalDesktop.msg = erro.Message;
                     return false;
                 }
+                finally
+                {
+                    conexao.Desconectar();
+                }
             }
 
             public Boolean atualizarCarta2(int cnx, int idGravar, int valor)
@@ -186,6 +198,10 @@ namespace TorneLio.Entidades
                     GlobalDesktop.msg = erro.Message;
                     return false;
                 }
+                finally
+                {
+                    conexao.Desconectar();
+                }
             }
 
          public Boolean excluirInscricao(int cnx,int idEmpreend,int insc)
@@ -207,6 +223,10 @@ namespace TorneLio.Entidades
                     MessageBox.Show("ERRO!" + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     GlobalDesktop.msg = erro.Message;
                     return false;
+                }
+                finally
+                {
+                    conexao.Desconectar();
                 }
 
             }

@@ -83,6 +83,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Boolean atualizar(int cnx, EmpreendimentosPessoas classe)
@@ -115,6 +119,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Boolean atualizarInscricao(int cnx, int id, int inscricao)
@@ -138,6 +146,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Boolean excluir(int cnx, int id)
@@ -157,6 +169,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -198,6 +214,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -242,6 +262,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 

@@ -45,6 +45,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
     }
 }

@@ -59,6 +59,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Boolean atualizar(int cnx, Familiares classe)
@@ -90,6 +94,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Boolean excluir(int cnx, int id)
@@ -109,6 +117,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -142,6 +154,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = ex.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -186,15 +202,22 @@ namespace TorneLio.Entidades
 
         public DataTable listarTable(int cnx, string condicao, string order)
         {
-            conexao.Conectar(cnx);
-            string str = " select registro, codigo, nome, parentesco, nascto, deficiencia, doenca, salario, categoria";
-            str = str + " from public.familiares" + condicao + order;
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(str, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                string str = " select registro, codigo, nome, parentesco, nascto, deficiencia, doenca, salario, categoria";
+                str = str + " from public.familiares" + condicao + order;
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(str, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
     }
 }

@@ -134,6 +134,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show(query.ToString() + " - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         }
 
@@ -173,6 +177,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = e.Message.ToString();
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         }
 
@@ -202,6 +210,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + query.ToString() + " - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = e.Message.ToString();
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
 
         }
@@ -274,6 +286,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + query.ToString() + " - " + e.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = e.Message.ToString();
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
 
         }

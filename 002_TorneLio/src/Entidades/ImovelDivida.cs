@@ -93,6 +93,10 @@ namespace TorneLio.Entidades
                 // GlobalDesktop.msg to tell them apart.
                 return 0;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
 
         }
     }

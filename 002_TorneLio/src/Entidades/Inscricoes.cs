@@ -138,6 +138,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
 
@@ -177,6 +181,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool atualizarEndereco(int cnx, int idInsc, string endereco, string endereco_numero, string endereco_complemento, string endereco_cep, string endereco_cidade, string endereco_uf, string endereco_bairro)
@@ -211,6 +219,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + str.ToString() + " - " + err.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool atualizarSituacao(int cnx, int idInsc, int situacao, string forma_atendimento, DateTime data_atendido, DateTime data_cancelado, string atendimento, int faixa_salarial)
@@ -243,6 +255,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + str.ToString() + " - " + err.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public int incluirDasAtualizacoes(int cnx, Inscricoes inscricao)
@@ -269,6 +285,10 @@ namespace TorneLio.Entidades
             catch (NpgsqlException err)
             {
                 GlobalDesktop.msg = err.Message; return 0;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -297,6 +317,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return 0;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool atualizarWeb(int cnx, Inscricoes inscricao)
@@ -323,6 +347,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public bool atualizarTitulares(int cnx, int inscricaoW, int titular1W, int titular2W)
@@ -343,6 +371,10 @@ namespace TorneLio.Entidades
             catch (NpgsqlException err)
             {
                 GlobalDesktop.msg = err.Message; return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -367,6 +399,10 @@ namespace TorneLio.Entidades
             catch (NpgsqlException err)
             {
                 GlobalDesktop.msg = err.Message; return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -442,6 +478,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Inscricoes carregar(int cnx, int id)
@@ -515,6 +555,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = err.Message; return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Inscricoes carregarCPF(int cnx, string condicao)
@@ -576,6 +620,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = GlobalDesktop.msg + err.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public Inscricoes verificarTitular2(int cnx, string cpf)
@@ -591,34 +639,41 @@ namespace TorneLio.Entidades
             str.Append(" left join public.pessoas c on a.id_titular2=c.id");
             str.Append(" where c.cpf = @cpf and a.situacao <= 3");
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(str.ToString(), conexao.c);
-            cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            Inscricoes i = new Inscricoes();
-
-            while (dr.Read())
+            try
             {
-                try { i.id = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString()); } catch { i.id = 0; }
-                i.inscricao = TorneLio.Negocios.Validacoes.valorInt(dr["inscricao"].ToString());
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(str.ToString(), conexao.c);
+                cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                Inscricoes i = new Inscricoes();
 
-                try { i.data_inscricao = DateTime.Parse(dr["data_inscricao"].ToString()); } catch { }
-                i.situacao = TorneLio.Negocios.Validacoes.valorInt(dr["situacao"].ToString());
-                i.situacao_descricao = dr["situacao_descricao"].ToString().Trim();
-                i.id_titular1 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular1"].ToString());
-                i.id_titular2 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular2"].ToString());
-                i.desativada = TorneLio.Negocios.Validacoes.valorInt(dr["desativada"].ToString());
-                try { i.ultima_atualizacao = DateTime.Parse(dr["ultima_atualizacao"].ToString()); } catch { }
-                i.proxima_atualizacao = dr["proxima_atualizacao"].ToString().Trim();
-                i.forma_atendimento = dr["forma_atendimento"].ToString().Trim();
-                i.titular1Nome = dr["t1_nome"].ToString().Trim();
-                i.titular1CPF = dr["t1_cpf"].ToString().Trim();
-                try { i.titular1Nascimento = DateTime.Parse(dr["t1_datanascto"].ToString()); } catch { }
-                i.titular2Nome = dr["t2_nome"].ToString().Trim();
-                i.titular2CPF = dr["t2_cpf"].ToString().Trim();
+                while (dr.Read())
+                {
+                    try { i.id = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString()); } catch { i.id = 0; }
+                    i.inscricao = TorneLio.Negocios.Validacoes.valorInt(dr["inscricao"].ToString());
+
+                    try { i.data_inscricao = DateTime.Parse(dr["data_inscricao"].ToString()); } catch { }
+                    i.situacao = TorneLio.Negocios.Validacoes.valorInt(dr["situacao"].ToString());
+                    i.situacao_descricao = dr["situacao_descricao"].ToString().Trim();
+                    i.id_titular1 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular1"].ToString());
+                    i.id_titular2 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular2"].ToString());
+                    i.desativada = TorneLio.Negocios.Validacoes.valorInt(dr["desativada"].ToString());
+                    try { i.ultima_atualizacao = DateTime.Parse(dr["ultima_atualizacao"].ToString()); } catch { }
+                    i.proxima_atualizacao = dr["proxima_atualizacao"].ToString().Trim();
+                    i.forma_atendimento = dr["forma_atendimento"].ToString().Trim();
+                    i.titular1Nome = dr["t1_nome"].ToString().Trim();
+                    i.titular1CPF = dr["t1_cpf"].ToString().Trim();
+                    try { i.titular1Nascimento = DateTime.Parse(dr["t1_datanascto"].ToString()); } catch { }
+                    i.titular2Nome = dr["t2_nome"].ToString().Trim();
+                    i.titular2CPF = dr["t2_cpf"].ToString().Trim();
+                }
+                conexao.Desconectar();
+                return i;
             }
-            conexao.Desconectar();
-            return i;
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public List<Inscricoes> listar(int cnx, string condicao, string order)
@@ -914,34 +969,41 @@ namespace TorneLio.Entidades
             str.Append(" left join public.pessoas c on a.id_titular2=c.id");
             str.Append(" where b.cpf = @cpf or c.cpf = @cpf");
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(str.ToString(), conexao.c);
-            cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
-            NpgsqlDataReader dr = cmd.ExecuteReader();
-            Inscricoes i = new Inscricoes();
-
-            while (dr.Read())
+            try
             {
-                try { i.id = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString()); } catch { i.id = 0; }
-                i.inscricao = TorneLio.Negocios.Validacoes.valorInt(dr["inscricao"].ToString());
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(str.ToString(), conexao.c);
+                cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                Inscricoes i = new Inscricoes();
 
-                try { i.data_inscricao = DateTime.Parse(dr["data_inscricao"].ToString()); } catch { }
-                i.situacao = TorneLio.Negocios.Validacoes.valorInt(dr["situacao"].ToString());
-                i.situacao_descricao = dr["situacao_descricao"].ToString().Trim();
-                i.id_titular1 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular1"].ToString());
-                i.id_titular2 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular2"].ToString());
-                i.desativada = TorneLio.Negocios.Validacoes.valorInt(dr["desativada"].ToString());
-                try { i.ultima_atualizacao = DateTime.Parse(dr["ultima_atualizacao"].ToString()); } catch { }
-                i.proxima_atualizacao = dr["proxima_atualizacao"].ToString().Trim();
-                i.forma_atendimento = dr["forma_atendimento"].ToString().Trim();
-                i.titular1Nome = dr["t1_nome"].ToString().Trim();
-                i.titular1CPF = dr["t1_cpf"].ToString().Trim();
-                try { i.titular1Nascimento = DateTime.Parse(dr["t1_datanascto"].ToString()); } catch { }
-                i.titular2Nome = dr["t2_nome"].ToString().Trim();
-                i.titular2CPF = dr["t2_cpf"].ToString().Trim();
+                while (dr.Read())
+                {
+                    try { i.id = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString()); } catch { i.id = 0; }
+                    i.inscricao = TorneLio.Negocios.Validacoes.valorInt(dr["inscricao"].ToString());
+
+                    try { i.data_inscricao = DateTime.Parse(dr["data_inscricao"].ToString()); } catch { }
+                    i.situacao = TorneLio.Negocios.Validacoes.valorInt(dr["situacao"].ToString());
+                    i.situacao_descricao = dr["situacao_descricao"].ToString().Trim();
+                    i.id_titular1 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular1"].ToString());
+                    i.id_titular2 = TorneLio.Negocios.Validacoes.valorInt(dr["id_titular2"].ToString());
+                    i.desativada = TorneLio.Negocios.Validacoes.valorInt(dr["desativada"].ToString());
+                    try { i.ultima_atualizacao = DateTime.Parse(dr["ultima_atualizacao"].ToString()); } catch { }
+                    i.proxima_atualizacao = dr["proxima_atualizacao"].ToString().Trim();
+                    i.forma_atendimento = dr["forma_atendimento"].ToString().Trim();
+                    i.titular1Nome = dr["t1_nome"].ToString().Trim();
+                    i.titular1CPF = dr["t1_cpf"].ToString().Trim();
+                    try { i.titular1Nascimento = DateTime.Parse(dr["t1_datanascto"].ToString()); } catch { }
+                    i.titular2Nome = dr["t2_nome"].ToString().Trim();
+                    i.titular2CPF = dr["t2_cpf"].ToString().Trim();
+                }
+                conexao.Desconectar();
+                return i;
             }
-            conexao.Desconectar();
-            return i;
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
     }
 }

@@ -74,6 +74,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = e.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public List<InscricoesAtualizacoes> listar(int cnx, string condicao, string order)
         {
@@ -181,17 +185,24 @@ namespace TorneLio.Entidades
         }
         public DataTable listarTable(int cnx, string condicao, string order)
         {
-            conexao.Conectar(cnx);
-            string strSelect = null;
-            strSelect = " select registro, inscricao, data, funcionario, maquina, hora, atualizacoes, carta, id_empreendimento, site, novo";
-            strSelect = strSelect + " from public.mutuarios_atualizacoes" + condicao + order;
-            conexao.Conectar(cnx);
-            NpgsqlCommand consulta = new NpgsqlCommand(strSelect, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(consulta.ExecuteReader());
-            NpgsqlDataReader dr =  consulta.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                string strSelect = null;
+                strSelect = " select registro, inscricao, data, funcionario, maquina, hora, atualizacoes, carta, id_empreendimento, site, novo";
+                strSelect = strSelect + " from public.mutuarios_atualizacoes" + condicao + order;
+                conexao.Conectar(cnx);
+                NpgsqlCommand consulta = new NpgsqlCommand(strSelect, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(consulta.ExecuteReader());
+                NpgsqlDataReader dr =  consulta.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         #endregion

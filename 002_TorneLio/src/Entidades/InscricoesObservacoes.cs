@@ -60,6 +60,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = e.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool atualizar(int cnx, InscricoesObservacoes obj)
         {
@@ -90,6 +94,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = e.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool excluir(int cnx, int idExcluir)
         {
@@ -108,6 +116,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = e.Message;
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         public InscricoesObservacoes carregar(int cnx, int idCarregar)
@@ -140,6 +152,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = e.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         public List<InscricoesObservacoes> listar(int cnx, string condicao, string order)
@@ -185,13 +201,20 @@ namespace TorneLio.Entidades
             System.Text.StringBuilder sqlSelect = new System.Text.StringBuilder();
             sqlSelect.Append("select registro, data, hora, titulo, descricao, usuario, maquina, tipo, codigo");
             sqlSelect.Append(" from public.observacoes " + condicao + order);
-            conexao.Conectar(cnx);
-            NpgsqlCommand consulta = new NpgsqlCommand(sqlSelect.ToString(), conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(consulta.ExecuteReader());
-            NpgsqlDataReader dr = consulta.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+            try
+            {
+                conexao.Conectar(cnx);
+                NpgsqlCommand consulta = new NpgsqlCommand(sqlSelect.ToString(), conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(consulta.ExecuteReader());
+                NpgsqlDataReader dr = consulta.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
     }

@@ -66,6 +66,10 @@ namespace TorneLio.Entidades
                 System.Windows.Forms.MessageBox.Show(e.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool atualizar(int cnx, InscricoesSituacao obj)
         {
@@ -98,6 +102,10 @@ namespace TorneLio.Entidades
                 System.Windows.Forms.MessageBox.Show("String: " + sqlUpdate.ToString() + " - " + e.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool excluir(int cnx, int id)
         {
@@ -116,6 +124,10 @@ namespace TorneLio.Entidades
             {
                 System.Windows.Forms.MessageBox.Show("ERRO!" + e.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         public InscricoesSituacao carregar(int cnx, string condicao)
@@ -151,6 +163,10 @@ namespace TorneLio.Entidades
             {
                 System.Windows.Forms.MessageBox.Show("String: " + sqlSelect.ToString() + " - " + e.Message, "Informação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         public DataTable listarTable(int cnx, string condicao, string order)

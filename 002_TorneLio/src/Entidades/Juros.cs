@@ -39,6 +39,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = ex.Message;
                 return lista;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
     }
 }

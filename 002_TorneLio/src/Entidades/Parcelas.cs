@@ -106,6 +106,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = n.Message;
                 return 0;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public void gravarValorParcela(int cnx, int id, double valorNovo)
@@ -115,16 +119,23 @@ namespace TorneLio.Entidades
             sql.Append(" vl_parc = @valorNovo");
             sql.Append(" where registro = @id");
 
-            conexao.Conectar(cnx);
+            try
+            {
+                conexao.Conectar(cnx);
 
-            NpgsqlCommand cmd = new NpgsqlCommand();
-            cmd.Parameters.AddWithValue("@id", id);
-            cmd.Parameters.AddWithValue("@valorNovo", valorNovo);
-            cmd.Connection = conexao.c;
-            cmd.CommandText = sql.ToString();
-            cmd.ExecuteNonQuery();
+                NpgsqlCommand cmd = new NpgsqlCommand();
+                cmd.Parameters.AddWithValue("@id", id);
+                cmd.Parameters.AddWithValue("@valorNovo", valorNovo);
+                cmd.Connection = conexao.c;
+                cmd.CommandText = sql.ToString();
+                cmd.ExecuteNonQuery();
 
-            conexao.Desconectar();
+                conexao.Desconectar();
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         public void gravarValorParcelaRecalculada(int cnx, int id, double valorNovo, double valorDiferenca)
@@ -135,17 +146,24 @@ namespace TorneLio.Entidades
             sql.Append(", vl_parc_diferenca = @valorDiferenca");
             sql.Append(" where registro = @id");
 
-            conexao.Conectar(cnx);
+            try
+            {
+                conexao.Conectar(cnx);
 
-            NpgsqlCommand cmd = new NpgsqlCommand();
-            cmd.Parameters.AddWithValue("@id", id);
-            cmd.Parameters.AddWithValue("@valorNovo", valorNovo);
-            cmd.Parameters.AddWithValue("@valorDiferenca", valorDiferenca);
-            cmd.Connection = conexao.c;
-            cmd.CommandText = sql.ToString();
-            cmd.ExecuteNonQuery();
+                NpgsqlCommand cmd = new NpgsqlCommand();
+                cmd.Parameters.AddWithValue("@id", id);
+                cmd.Parameters.AddWithValue("@valorNovo", valorNovo);
+                cmd.Parameters.AddWithValue("@valorDiferenca", valorDiferenca);
+                cmd.Connection = conexao.c;
+                cmd.CommandText = sql.ToString();
+                cmd.ExecuteNonQuery();
 
-            conexao.Desconectar();
+                conexao.Desconectar();
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
 
@@ -465,6 +483,10 @@ namespace TorneLio.Entidades
                 GlobalDesktop.msg = n.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public List<Parcelas> listar2(int cnx, string condicao, string sequencia)
         {
@@ -533,6 +555,10 @@ namespace TorneLio.Entidades
             {
                 GlobalDesktop.msg = n.Message;
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         public DataTable listarTable(int cnx, string condicao, string order)

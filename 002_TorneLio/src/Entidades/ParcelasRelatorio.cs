@@ -111,6 +111,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show(string1 + string2 + " - " + n.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         #endregion
     }

@@ -54,6 +54,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show(ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         //Função para atualizar prioridade 
@@ -83,6 +87,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + sqlString.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         //Excluindo prioridade
         public bool excluir(int cnx, int id)
@@ -104,6 +112,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("ERRO!" + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -136,6 +148,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + sqlString.ToString() + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
 
@@ -172,6 +188,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + sqlString + " - " + ex.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
         #endregion

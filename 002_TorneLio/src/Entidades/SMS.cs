@@ -94,24 +94,35 @@ namespace TorneLio.Entidades
                 TorneLio.GlobalDesktop.msg = ex.Message;
                 return 0;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         //Carregar envios de SMS
         public DataTable listarTable(int cnx, string condicao, string order)
         {
-            conexao.Conectar(cnx);
-            //Sql
-            string sqlString = " select id, tipo, data, funcionario, status, qtdade, invalidos";
-            sqlString += " from public.sms_datas" + condicao + order;
+            try
+            {
+                conexao.Conectar(cnx);
+                //Sql
+                string sqlString = " select id, tipo, data, funcionario, status, qtdade, invalidos";
+                sqlString += " from public.sms_datas" + condicao + order;
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(sqlString, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(sqlString, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
 
-            NpgsqlDataReader prDataReader = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+                NpgsqlDataReader prDataReader = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         #endregion                
@@ -188,6 +199,10 @@ namespace TorneLio.Entidades
                 TorneLio.GlobalDesktop.msg = ex.Message;
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         //Carregar SMS enviado
@@ -230,24 +245,35 @@ namespace TorneLio.Entidades
                 TorneLio.GlobalDesktop.msg = ex.Message;
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         //Carregar SMS enviados
         public DataTable listarTable(int cnx, string condicao, string order)
         {
-            conexao.Conectar(cnx);
-            //Sql
-            string sqlString = "select id, id_sms_datas, tipo, data, telefone, status, mensagem, contrato, inscricao, empreend";
-            sqlString += " from public.sms_enviados" + condicao + order;
+            try
+            {
+                conexao.Conectar(cnx);
+                //Sql
+                string sqlString = "select id, id_sms_datas, tipo, data, telefone, status, mensagem, contrato, inscricao, empreend";
+                sqlString += " from public.sms_enviados" + condicao + order;
 
-            conexao.Conectar(cnx);
-            NpgsqlCommand cmd = new NpgsqlCommand(sqlString, conexao.c);
-            DataTable dt = new DataTable();
-            dt.Load(cmd.ExecuteReader());
+                conexao.Conectar(cnx);
+                NpgsqlCommand cmd = new NpgsqlCommand(sqlString, conexao.c);
+                DataTable dt = new DataTable();
+                dt.Load(cmd.ExecuteReader());
 
-            NpgsqlDataReader prDataReader = cmd.ExecuteReader();
-            conexao.Desconectar();
-            return dt;
+                NpgsqlDataReader prDataReader = cmd.ExecuteReader();
+                conexao.Desconectar();
+                return dt;
+            }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
 
         #endregion                

@@ -96,6 +96,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show(erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool atualizar(int cnx, Usuarios usuario)
         {
@@ -142,6 +146,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + auxString.ToString() + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool atualizarSenha(int cnx, int id, string senha)
         {
@@ -166,6 +174,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + auxString.ToString() + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public bool excluir(int cnx, int id)
         {
@@ -184,6 +196,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("ERRO!" + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                conexao.Desconectar();
             };
         }
         public Usuarios carregar(int cnx, string condicao)
@@ -237,6 +253,10 @@ namespace TorneLio.Entidades
                 MessageBox.Show("String: " + auxString.ToString() + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
+            finally
+            {
+                conexao.Desconectar();
+            }
         }
         public List<Usuarios> listar(int cnx, string condicao)
         {
@@ -286,6 +306,10 @@ namespace TorneLio.Entidades
             {
                 MessageBox.Show("String: " + auxString + " - " + erro.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                conexao.Desconectar();
             }
         }
     }
