@@ -34,10 +34,9 @@ namespace Componentes
             base.OnKeyPress(e);
             if (Char.IsDigit(e.KeyChar) || e.KeyChar.Equals('\b'))
             {
-                TextBoxDoubleD2 txtBox = (TextBoxDoubleD2)this;
                 // The value is rebuilt from its digits alone, dropping the pt-BR "." and ","
                 // separators.
-                string txt = Regex.Replace(txtBox.Text, @"[^0-9]", string.Empty);
+                string txt = Regex.Replace(this.Text, @"[^0-9]", string.Empty);
                 // With no digits, typing 5 gives "005", which is 0,05, and Backspace gives "0",
                 // which is 0.
                 if (txt == string.Empty) txt = "00";
@@ -50,8 +49,8 @@ namespace Componentes
                 // The digits are read as a count of hundredths, so "1234" plus 5 gives 12345 / 100
                 // = "123,45". The "0,0" part always shows at least two integer digits: 0,05 shows
                 // as "00,05".
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00}", Double.Parse(txt) / 100);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00}", Double.Parse(txt) / 100);
+                this.Select(this.Text.Length, 0);
             }
             // Every key press is consumed, so non-digit characters never reach the text.
             e.Handled = true;
@@ -62,9 +61,8 @@ namespace Componentes
             base.OnKeyDown(e);
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                TextBoxDoubleD2 txtBox = (TextBoxDoubleD2)this;
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00}", 0.00);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00}", 0.00);
+                this.Select(this.Text.Length, 0);
                 e.Handled = true;
             }
         }

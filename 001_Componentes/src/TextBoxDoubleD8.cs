@@ -34,10 +34,9 @@ namespace Componentes
             base.OnKeyPress(e);
             if (Char.IsDigit(e.KeyChar) || e.KeyChar.Equals('\b'))
             {
-                TextBoxDoubleD8 txtBox = (TextBoxDoubleD8)this;
                 // The value is rebuilt from its digits alone, dropping the pt-BR "." and ","
                 // separators.
-                string txt = Regex.Replace(txtBox.Text, @"[^0-9]", string.Empty);
+                string txt = Regex.Replace(this.Text, @"[^0-9]", string.Empty);
                 // With no digits, typing 7 gives "007", which is 0,00000007, and Backspace gives
                 // "0", which is 0.
                 if (txt == string.Empty) txt = "00";
@@ -50,8 +49,8 @@ namespace Componentes
                 // The digits are read in units of 1/100000000, so "123456789" gives 123456789 /
                 // 100000000 = "01,23456789". The "0,0" part always shows at least two integer
                 // digits.
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00000000}", Double.Parse(txt) / 100000000);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00000000}", Double.Parse(txt) / 100000000);
+                this.Select(this.Text.Length, 0);
             }
             // Every key press is consumed, so non-digit characters never reach the text.
             e.Handled = true;
@@ -62,9 +61,8 @@ namespace Componentes
             base.OnKeyDown(e);
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                TextBoxDoubleD8 txtBox = (TextBoxDoubleD8)this;
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00000000}", 0.00);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.00000000}", 0.00);
+                this.Select(this.Text.Length, 0);
                 e.Handled = true;
             }
         }

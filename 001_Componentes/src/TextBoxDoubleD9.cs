@@ -34,10 +34,9 @@ namespace Componentes
             base.OnKeyPress(e);
             if (Char.IsDigit(e.KeyChar) || e.KeyChar.Equals('\b'))
             {
-                TextBoxDoubleD9 txtBox = (TextBoxDoubleD9)this;
                 // The value is rebuilt from its digits alone, dropping the pt-BR "." and ","
                 // separators.
-                string txt = Regex.Replace(txtBox.Text, @"[^0-9]", string.Empty);
+                string txt = Regex.Replace(this.Text, @"[^0-9]", string.Empty);
                 // With no digits, typing 7 gives "007", which is 0,000000007, and Backspace gives
                 // "0", which is 0.
                 if (txt == string.Empty) txt = "00";
@@ -50,8 +49,8 @@ namespace Componentes
                 // The digits are read in units of 1/1000000000, so "1234567890" gives 1234567890 /
                 // 1000000000 = "01,234567890". The "0,0" part always shows at least two integer
                 // digits.
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.000000000}", Double.Parse(txt) / 1000000000);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.000000000}", Double.Parse(txt) / 1000000000);
+                this.Select(this.Text.Length, 0);
             }
             // Every key press is consumed, so non-digit characters never reach the text.
             e.Handled = true;
@@ -62,9 +61,8 @@ namespace Componentes
             base.OnKeyDown(e);
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                TextBoxDoubleD9 txtBox = (TextBoxDoubleD9)this;
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.000000000}", 0.00);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0.000000000}", 0.00);
+                this.Select(this.Text.Length, 0);
                 e.Handled = true;
             }
         }

@@ -34,10 +34,9 @@ namespace Componentes
             base.OnKeyPress(e);
             if (Char.IsDigit(e.KeyChar) || e.KeyChar.Equals('\b'))
             {
-                TextBoxInt txtBox = (TextBoxInt)this;
                 // The value is rebuilt from its digits alone, dropping the pt-BR "." group
                 // separators.
-                string txt = Regex.Replace(txtBox.Text, @"[^0-9]", string.Empty);
+                string txt = Regex.Replace(this.Text, @"[^0-9]", string.Empty);
                 if (txt == string.Empty) txt = "0";
 
                 if (e.KeyChar.Equals('\b'))
@@ -59,8 +58,8 @@ namespace Componentes
 
                 // For example, "123" plus 4 gives "1.234". The "0,0" format always shows at least
                 // two digits, so 0 shows as "00" and 5 as "05".
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", valor);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", valor);
+                this.Select(this.Text.Length, 0);
             }
             // Every key press is consumed, so non-digit characters never reach the text.
             e.Handled = true;
@@ -71,9 +70,8 @@ namespace Componentes
             base.OnKeyDown(e);
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                TextBoxInt txtBox = (TextBoxInt)this;
-                txtBox.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", 0.00);
-                txtBox.Select(txtBox.Text.Length, 0);
+                this.Text = string.Format(new CultureInfo("pt-BR"), "{0:0,0}", 0.00);
+                this.Select(this.Text.Length, 0);
                 e.Handled = true;
             }
         }
