@@ -18,10 +18,10 @@ namespace TorneLio.DAL
         {
             string providerAccess = "Provider=Microsoft.Jet.OLEDB.4.0";
             string fonteDadosAccess = @"Data Source=" + Application.StartupPath + "\\BD.mdb";
-            string adsvAccess = providerAccess + ";" + fonteDadosAccess;
+            string stringConexaoAccess = providerAccess + ";" + fonteDadosAccess;
             
             cnAcess = new OleDbConnection();
-            cnAcess.ConnectionString = adsvAccess;
+            cnAcess.ConnectionString = stringConexaoAccess;
             cnAcess.Open();
         }
 

@@ -13,8 +13,7 @@ namespace TorneLio.DAL
             {
                 if (connection == null)
                 {
-                    string stringBD = Perfil.stringBD;
-                    connection = new NpgsqlConnection(string.Format(stringBD));
+                    connection = new NpgsqlConnection(string.Format(Perfil.stringBD));
                     connection.Open();
                 }
                 return connection;

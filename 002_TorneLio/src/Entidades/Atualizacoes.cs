@@ -77,18 +77,18 @@ namespace TorneLio.Entidades
                 conexao.Conectar(cnx);
 
                 NpgsqlCommand cmd = new NpgsqlCommand(cmdstring.ToString(), conexao.c);
-                NpgsqlDataReader ds = cmd.ExecuteReader();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
                 Atualizacoes classe = new Atualizacoes();
-                while (ds.Read())
+                while (dr.Read())
                 {
-                    classe.id = Validacoes.valorInt(ds["id"].ToString());
-                    classe.data_hora = ds["data_hora"].ToString().Trim();
-                    classe.descricao = ds["descricao"].ToString().Trim();
-                    classe.tipo = Validacoes.valorInt(ds["tipo"].ToString());
+                    classe.id = Validacoes.valorInt(dr["id"].ToString());
+                    classe.data_hora = dr["data_hora"].ToString().Trim();
+                    classe.descricao = dr["descricao"].ToString().Trim();
+                    classe.tipo = Validacoes.valorInt(dr["tipo"].ToString());
 
                     try
                     {
-                        classe.data = DateTime.Parse(ds["data"].ToString());
+                        classe.data = DateTime.Parse(dr["data"].ToString());
                     }
                     catch
                     {

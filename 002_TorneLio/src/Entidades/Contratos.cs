@@ -296,35 +296,35 @@ namespace TorneLio.Entidades
                 conexao.Conectar(cnx);
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 NpgsqlDataReader interReader = cmd.ExecuteReader();
-                Contratos lista = new Contratos();
+                Contratos classe = new Contratos();
 
                 while (interReader.Read())
                 {
-                    lista.id = int.Parse(interReader["registro"].ToString());                    
-                    lista.nome = interReader["nome"].ToString();
-                    lista.cont1_nome = interReader["cont1_nome"].ToString();
-                    lista.cpf = interReader["cpf"].ToString();
-                    lista.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
-                    lista.financia = Validacoes.valorInt(interReader["financia"].ToString());
-                    try { lista.sit_vencto = DateTime.Parse(interReader["sit_vencto"].ToString()); } catch { }
-                    try { lista.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
-                    lista.txmulta = Validacoes.valorDouble(interReader["txmulta"].ToString());                    
-                    lista.quitado = Validacoes.valorInt(interReader["quitado"].ToString());
-                    lista.sit_parcelas = Validacoes.valorInt(interReader["sit_parcelas"].ToString());
-                    lista.sit_parcpagas = Validacoes.valorInt(interReader["sit_parcpagas"].ToString());
-                    lista.sit_parcresta = Validacoes.valorInt(interReader["sit_parcresta"].ToString());
-                    lista.sit_parcatrasa = Validacoes.valorInt(interReader["sit_parcatrasa"].ToString());
-                    lista.sit_valorresta = Validacoes.valorDouble(interReader["sit_valorresta"].ToString());
-                    lista.sit_valoratrasa = Validacoes.valorDouble(interReader["sit_valoratrasa"].ToString());
-                    lista.ent_escr = Validacoes.valorInt(interReader["ent_escr"].ToString());
-                    lista.registro_cartorio = Validacoes.valorInt(interReader["registro_cartorio"].ToString());
-                    lista.matricula = Validacoes.valorInt(interReader["matricula"].ToString());
-                    lista.email = interReader["email"].ToString();
-                    lista.tit1_ddd = Validacoes.valorInt(interReader["tit1_ddd"].ToString());
-                    lista.fone = interReader["fone"].ToString();
+                    classe.id = int.Parse(interReader["registro"].ToString());                    
+                    classe.nome = interReader["nome"].ToString();
+                    classe.cont1_nome = interReader["cont1_nome"].ToString();
+                    classe.cpf = interReader["cpf"].ToString();
+                    classe.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
+                    classe.financia = Validacoes.valorInt(interReader["financia"].ToString());
+                    try { classe.sit_vencto = DateTime.Parse(interReader["sit_vencto"].ToString()); } catch { }
+                    try { classe.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
+                    classe.txmulta = Validacoes.valorDouble(interReader["txmulta"].ToString());                    
+                    classe.quitado = Validacoes.valorInt(interReader["quitado"].ToString());
+                    classe.sit_parcelas = Validacoes.valorInt(interReader["sit_parcelas"].ToString());
+                    classe.sit_parcpagas = Validacoes.valorInt(interReader["sit_parcpagas"].ToString());
+                    classe.sit_parcresta = Validacoes.valorInt(interReader["sit_parcresta"].ToString());
+                    classe.sit_parcatrasa = Validacoes.valorInt(interReader["sit_parcatrasa"].ToString());
+                    classe.sit_valorresta = Validacoes.valorDouble(interReader["sit_valorresta"].ToString());
+                    classe.sit_valoratrasa = Validacoes.valorDouble(interReader["sit_valoratrasa"].ToString());
+                    classe.ent_escr = Validacoes.valorInt(interReader["ent_escr"].ToString());
+                    classe.registro_cartorio = Validacoes.valorInt(interReader["registro_cartorio"].ToString());
+                    classe.matricula = Validacoes.valorInt(interReader["matricula"].ToString());
+                    classe.email = interReader["email"].ToString();
+                    classe.tit1_ddd = Validacoes.valorInt(interReader["tit1_ddd"].ToString());
+                    classe.fone = interReader["fone"].ToString();
                 }
                 conexao.Desconectar();
-                return lista;
+                return classe;
             }
             catch (NpgsqlException ex)
             {
@@ -348,16 +348,16 @@ namespace TorneLio.Entidades
                 conexao.Conectar(cnx);
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 NpgsqlDataReader interReader = cmd.ExecuteReader();
-                Contratos lista = new Contratos();
+                Contratos classe = new Contratos();
 
                 while (interReader.Read())
                 {
-                    lista.id = int.Parse(interReader["registro"].ToString());
-                    lista.contrato = int.Parse(interReader["contrato"].ToString());
-                    lista.email = interReader["email"].ToString();
+                    classe.id = int.Parse(interReader["registro"].ToString());
+                    classe.contrato = int.Parse(interReader["contrato"].ToString());
+                    classe.email = interReader["email"].ToString();
                 }
                 conexao.Desconectar();
-                return lista;
+                return classe;
             }
             catch (NpgsqlException ex)
             {
@@ -387,18 +387,18 @@ namespace TorneLio.Entidades
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 cmd.Parameters.AddWithValue("@cpf", cpf);
                 NpgsqlDataReader interReader = cmd.ExecuteReader();
-                Contratos lista = new Contratos();
+                Contratos classe = new Contratos();
 
                 while (interReader.Read())
                 {
-                    lista.id = int.Parse(interReader["registro"].ToString());
-                    lista.nome = interReader["nome"].ToString();
-                    lista.cpf = interReader["cpf"].ToString();
-                    lista.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
-                    try { lista.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
+                    classe.id = int.Parse(interReader["registro"].ToString());
+                    classe.nome = interReader["nome"].ToString();
+                    classe.cpf = interReader["cpf"].ToString();
+                    classe.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
+                    try { classe.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
                 }
                 conexao.Desconectar();
-                return lista;
+                return classe;
             }
             catch (NpgsqlException ex)
             {
@@ -425,20 +425,20 @@ namespace TorneLio.Entidades
                 NpgsqlCommand cmd = new NpgsqlCommand(sql.ToString(), conexao.c);
                 cmd.Parameters.AddWithValue("@cpf", cpf);
                 NpgsqlDataReader interReader = cmd.ExecuteReader();
-                Contratos lista = new Contratos();
+                Contratos classe = new Contratos();
 
                 while (interReader.Read())
                 {
-                    lista.id = int.Parse(interReader["registro"].ToString());
-                    lista.nome = interReader["nome"].ToString();
-                    lista.cpf = interReader["cpf"].ToString();
-                    lista.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
-                    lista.financia = Validacoes.valorInt(interReader["financia"].ToString());
-                    try { lista.sit_vencto = DateTime.Parse(interReader["sit_vencto"].ToString()); } catch { }
-                    try { lista.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
+                    classe.id = int.Parse(interReader["registro"].ToString());
+                    classe.nome = interReader["nome"].ToString();
+                    classe.cpf = interReader["cpf"].ToString();
+                    classe.contrato = Validacoes.valorInt(interReader["contrato"].ToString());
+                    classe.financia = Validacoes.valorInt(interReader["financia"].ToString());
+                    try { classe.sit_vencto = DateTime.Parse(interReader["sit_vencto"].ToString()); } catch { }
+                    try { classe.data = DateTime.Parse(interReader["data"].ToString()); } catch { }
                 }
                 conexao.Desconectar();
-                return lista;
+                return classe;
             }
             catch (NpgsqlException ex)
             {

@@ -307,9 +307,9 @@ namespace TorneLio.Entidades
             {
                 this.conexao.Conectar(cnx);
                 string cmdText = "select id, data, nome, endereco, descricao, tipo_atendimento, grupos, pessoas, prioridades, tipo_data_atendimento";
-                string str1 = cmdText + " from public.empreendimentos" + condicao + order;
+                string sql = cmdText + " from public.empreendimentos" + condicao + order;
                 this.conexao.Conectar(cnx);
-                NpgsqlCommand npgsqlCommand = new NpgsqlCommand(str1, this.conexao.c);
+                NpgsqlCommand npgsqlCommand = new NpgsqlCommand(sql, this.conexao.c);
                 DataTable dataTable = new DataTable();
                 dataTable.Load(npgsqlCommand.ExecuteReader());
                 npgsqlCommand.ExecuteReader();
@@ -326,12 +326,12 @@ namespace TorneLio.Entidades
         {
             this.conexao.Conectar(cnx);
             string cmdText = "select id, data, nome, endereco, descricao, tipo_atendimento, grupos, pessoas, prioridades, tipo_data_atendimento";
-            string str1 = cmdText + " from public.empreendimentos" + condicao + order;
+            string sql = cmdText + " from public.empreendimentos" + condicao + order;
             NpgsqlConnection connection = TorneLio.DAL.Conexao.Connection;
             DataTable dataTable = new DataTable();
             new NpgsqlDataAdapter()
             {
-                SelectCommand = new NpgsqlCommand(str1, connection)
+                SelectCommand = new NpgsqlCommand(sql, connection)
             }.Fill(dataTable);
             this.conexao.Desconectar();
             return dataTable;

@@ -127,10 +127,10 @@ namespace TorneLio.Entidades
                 try
                 {
                     conexao.Conectar(cnx);
-                    NpgsqlCommand SQL_CMD_INSERT = new NpgsqlCommand();
-                    SQL_CMD_INSERT.Connection = conexao.c;
-                    SQL_CMD_INSERT.CommandText = SQL_DELETE;
-                    SQL_CMD_INSERT.ExecuteNonQuery();
+                    NpgsqlCommand SQL_CMD_DELETE = new NpgsqlCommand();
+                    SQL_CMD_DELETE.Connection = conexao.c;
+                    SQL_CMD_DELETE.CommandText = SQL_DELETE;
+                    SQL_CMD_DELETE.ExecuteNonQuery();
                     conexao.Desconectar();
                     return true;
                 }
@@ -211,10 +211,10 @@ namespace TorneLio.Entidades
                 try
                 {
                     conexao.Conectar(cnx);
-                    NpgsqlCommand SQL_CMD_INSERT = new NpgsqlCommand();
-                    SQL_CMD_INSERT.Connection = conexao.c;
-                    SQL_CMD_INSERT.CommandText = SQL_DELETE;
-                    SQL_CMD_INSERT.ExecuteNonQuery();
+                    NpgsqlCommand SQL_CMD_DELETE = new NpgsqlCommand();
+                    SQL_CMD_DELETE.Connection = conexao.c;
+                    SQL_CMD_DELETE.CommandText = SQL_DELETE;
+                    SQL_CMD_DELETE.ExecuteNonQuery();
                     conexao.Desconectar();
                     return true;
                 }
@@ -258,7 +258,7 @@ namespace TorneLio.Entidades
                     conexao.Conectar(cnx);
                     NpgsqlCommand SQL_CMD_SELECT = new NpgsqlCommand(Sql.ToString(), conexao.c);
                     NpgsqlDataReader SQL_RESULTADO_SELECT = SQL_CMD_SELECT.ExecuteReader();
-                    List<EmpreendimentosChamados> empreendimentos = new List<EmpreendimentosChamados>();
+                    List<EmpreendimentosChamados> chamados = new List<EmpreendimentosChamados>();
                     while (SQL_RESULTADO_SELECT.Read())
                     {
                         EmpreendimentosChamados x = new EmpreendimentosChamados();
@@ -321,10 +321,10 @@ namespace TorneLio.Entidades
                         x.wprioritarioDescricao = SQL_RESULTADO_SELECT["prioridade_motivo"].ToString().Trim();
 
 
-                        empreendimentos.Add(x);
+                        chamados.Add(x);
                     }
                     conexao.Desconectar();
-                    return empreendimentos;
+                    return chamados;
                 }
                 catch (NpgsqlException ex)
                 {

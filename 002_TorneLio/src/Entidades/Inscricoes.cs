@@ -444,14 +444,14 @@ namespace TorneLio.Entidades
 
                 NpgsqlCommand cmd = new NpgsqlCommand(str, conexao.c);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
-                int max = 0;
+                int idInscricao = 0;
 
                 while (dr.Read())
                 {
-                    max = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString());
+                    idInscricao = TorneLio.Negocios.Validacoes.valorInt(dr["id"].ToString());
                 }
                 conexao.Desconectar();
-                return max;
+                return idInscricao;
             }
             catch (NpgsqlException err)
             {
@@ -460,12 +460,12 @@ namespace TorneLio.Entidades
             }
         }
 
-        public bool excluirTitular2(int cnx, int idTitular2)
+        public bool excluirTitular2(int cnx, int idInscricao)
         {
             StringBuilder str = new StringBuilder();
             str.Append("update public.inscricoes set");
             str.Append(" id_titular2 = 0");
-            str.Append(" where id = " + idTitular2.ToString());
+            str.Append(" where id = " + idInscricao.ToString());
 
             try
             {

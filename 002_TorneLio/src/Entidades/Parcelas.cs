@@ -176,7 +176,7 @@ namespace TorneLio.Entidades
             bool pegarVencto = true;
             DateTime vencPrimeiraParcela = Validacoes.dataHoraBrasilia();
             DateTime venctoEquivalente = Validacoes.dataHoraBrasilia();
-            DateTime venctoUltimaParcela = Validacoes.dataHoraBrasilia();
+            DateTime dataHoje = Validacoes.dataHoraBrasilia();
             
             int contrato = 0;
             int quitado = 0;
@@ -273,7 +273,7 @@ namespace TorneLio.Entidades
                         if (DateTime.Compare(venctoEquivalente, p.vencto) > 0)//==============  VENCIDAS  ==============>
                         {
                             valorComJuros objValor = new valorComJuros();
-                            objValor = objValor.calcular(cnx, p.vl_parc, p.vencto, venctoUltimaParcela, taxaMulta, true, true, true);
+                            objValor = objValor.calcular(cnx, p.vl_parc, p.vencto, dataHoje, taxaMulta, true, true, true);
                             p.vl_multa = objValor.valorMulta;
                             p.vl_juros = objValor.valorJurosMora;
                             p.vl_jpoup = objValor.ValorJurosPoupanca;
@@ -358,7 +358,7 @@ namespace TorneLio.Entidades
 
 
                     int numParcela = 0;
-                    int cBoll = 0;
+                    int mesesComTaxa = 0;
 
                     double valVencimento = 0;
                     double valPrincipalRevisado = 0;
@@ -370,16 +370,16 @@ namespace TorneLio.Entidades
                     bool ajustePagas = true;
                     bool fixarValor = true;
 
-                    foreach (Parcelas listaP in lista)
+                    foreach (Parcelas parcela in lista)
                     {
-                        numParcela = listaP.parcela;
+                        numParcela = parcela.parcela;
 
                         if (numParcela > 0)
                         {
                             if (!somenteNaoPagas)
                             {
-                                mesVenc = listaP.vencto.Month.ToString();
-                                anoVenc = listaP.vencto.Year.ToString();
+                                mesVenc = parcela.vencto.Month.ToString();
+                                anoVenc = parcela.vencto.Year.ToString();
                                 if (mesVenc.Trim().Length == 1)
                                 {
                                     mesVenc = "0" + mesVenc;
@@ -390,28 +390,28 @@ namespace TorneLio.Entidades
                                 Juros juros = listaRev1.Find(j => j.data.ToShortDateString().Equals((dataJuros.ToShortDateString())));
                                 if (juros != null)
                                 {
-                                    listaP.poupanca = Math.Round(juros.poupanca, 4);
-                                    cBoll++;
+                                    parcela.poupanca = Math.Round(juros.poupanca, 4);
+                                    mesesComTaxa++;
                                 }
                                 else
                                 {
-                                    listaP.poupanca = 0;
+                                    parcela.poupanca = 0;
                                 }
                                 DateTime dataRef1 = new DateTime(2024, 01, 01);
                                 DateTime dataRef2 = new DateTime(2025, 01, 01);
 
-                                if((listaP.vencto >= dataRef1 && listaP.vencto <= dataRef2) && listaP.poupanca > 0.4167)
+                                if((parcela.vencto >= dataRef1 && parcela.vencto <= dataRef2) && parcela.poupanca > 0.4167)
                                 {
-                                    listaP.poupanca = 0.4167;
+                                    parcela.poupanca = 0.4167;
                                 }
                                 if (numParcela == 1)
                                 {
-                                    valVencimento = listaP.vl_parc;
-                                    valPrincipalRevisado = listaP.vl_parc;
+                                    valVencimento = parcela.vl_parc;
+                                    valPrincipalRevisado = parcela.vl_parc;
                                 }
                                 if (((numParcela - 1) % 12 == 0) && numParcela > 1)
                                 {
-                                    if (listaP.pago == 1)
+                                    if (parcela.pago == 1)
                                     {
                                         ajustePagas = false;
                                     }
@@ -420,7 +420,7 @@ namespace TorneLio.Entidades
                                         ajustePagas = true;
                                     }
 
-                                    if (listaP.vencto >= dataRef1 && listaP.vencto <= dataRef2)
+                                    if (parcela.vencto >= dataRef1 && parcela.vencto <= dataRef2)
                                     {
                                         fixarValor = true;
                                     }
@@ -429,47 +429,47 @@ namespace TorneLio.Entidades
                                         fixarValor = false;
                                     }
 
-                                    if (cBoll == 12)
+                                    if (mesesComTaxa == 12)
                                     {
                                         valCorrecaoAcumulada = Math.Round(valCorrecaoAcumulada, 4);
-                                        listaP.reajuste = valCorrecaoAcumulada;
+                                        parcela.reajuste = valCorrecaoAcumulada;
                                         valVencimento = valVencimento + Math.Round(valVencimento * valCorrecaoAcumulada / 100, 2);
                                         valPrincipalRevisado = valPrincipalRevisado + Math.Round(valPrincipalRevisado * valCorrecaoAcumulada / 100, 2);
                                     }
                                     else
                                     {
-                                        listaP.reajuste = 0.00;
+                                        parcela.reajuste = 0.00;
                                     }
-                                    cBoll = 0;
+                                    mesesComTaxa = 0;
                                     valCorrecaoAcumulada = 0;
                                 }
 
-                                if ((numParcela > 12) && (listaP.pago == 0) && ajustePagas)
+                                if ((numParcela > 12) && (parcela.pago == 0) && ajustePagas)
                                 {
-                                    listaP.vl_parc = valVencimento;
-                                    listaP.gravarValorParcela(cnx, listaP.id, valVencimento);
+                                    parcela.vl_parc = valVencimento;
+                                    parcela.gravarValorParcela(cnx, parcela.id, valVencimento);
                                 }
-                                valPrincipalNaoRevisado = valPrincipalRevisado - listaP.vl_parc;
+                                valPrincipalNaoRevisado = valPrincipalRevisado - parcela.vl_parc;
 
-                                listaP.vl_parc_recalculada = valPrincipalRevisado;
-                                listaP.vl_parc_diferenca = valPrincipalNaoRevisado;
-                                listaP.gravarValorParcelaRecalculada(cnx, listaP.id, valPrincipalRevisado, valPrincipalNaoRevisado);
+                                parcela.vl_parc_recalculada = valPrincipalRevisado;
+                                parcela.vl_parc_diferenca = valPrincipalNaoRevisado;
+                                parcela.gravarValorParcelaRecalculada(cnx, parcela.id, valPrincipalRevisado, valPrincipalNaoRevisado);
 
-                                valCorrecaoAcumulada = valCorrecaoAcumulada + Math.Round(listaP.poupanca, 4);
+                                valCorrecaoAcumulada = valCorrecaoAcumulada + Math.Round(parcela.poupanca, 4);
 
                             }
-                            if (listaP.pago == 0)
+                            if (parcela.pago == 0)
                             {
                                 valorComJuros valJuros = new valorComJuros();
-                                valJuros = valJuros.calcular(cnx, listaP.vl_parc, listaP.vencto, venctoUltimaParcela, taxaMulta, true, true, true);
-                                listaP.vl_multa = valJuros.valorMulta;
-                                listaP.vl_juros = valJuros.valorJurosMora;
-                                listaP.vl_jpoup = valJuros.ValorJurosPoupanca;
-                                listaP.valor_boleto = valJuros.valorFinal;
+                                valJuros = valJuros.calcular(cnx, parcela.vl_parc, parcela.vencto, dataHoje, taxaMulta, true, true, true);
+                                parcela.vl_multa = valJuros.valorMulta;
+                                parcela.vl_juros = valJuros.valorJurosMora;
+                                parcela.vl_jpoup = valJuros.ValorJurosPoupanca;
+                                parcela.valor_boleto = valJuros.valorFinal;
                             }
                             else
                             {
-                                listaP.valor_boleto = 0;
+                                parcela.valor_boleto = 0;
                             }
                         }
                     }

@@ -106,9 +106,7 @@ namespace TorneLio.Entidades
             }
             catch (NpgsqlException n)
             {
-                string string1 = "String: ";
-                string string2 = sql == null ? null : sql.ToString();
-                MessageBox.Show(string1 + string2 + " - " + n.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("String: " + sql.ToString() + " - " + n.Message, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
             }
             finally

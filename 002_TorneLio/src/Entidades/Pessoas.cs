@@ -85,13 +85,13 @@ namespace TorneLio.Entidades
 
         public int getId(int cnx)
         {
-            string gridComando = "SELECT MAX(id) as id from public.pessoas";
+            string sql = "SELECT MAX(id) as id from public.pessoas";
             int vRetorno = 0;
             try
             {
                 conexao.Desconectar();
                 conexao.Conectar(cnx);
-                NpgsqlCommand cmd = new NpgsqlCommand(gridComando, conexao.c);
+                NpgsqlCommand cmd = new NpgsqlCommand(sql, conexao.c);
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {

@@ -134,15 +134,15 @@ namespace TorneLio.Entidades
                 conexao.Conectar(cnx);
                 NpgsqlCommand cmd = new NpgsqlCommand(sqlString.ToString(), conexao.c);
                 NpgsqlDataReader prDataReader = cmd.ExecuteReader();
-                Prioridades hab = new Prioridades();
+                Prioridades classe = new Prioridades();
 
                 while (prDataReader.Read())
                 {
-                    hab.id = Convert.ToInt32(prDataReader["id"]);
-                    hab.descricao = prDataReader["descricao"].ToString();
+                    classe.id = Convert.ToInt32(prDataReader["id"]);
+                    classe.descricao = prDataReader["descricao"].ToString();
                 }//Fecha While
                 conexao.Desconectar();
-                return hab;
+                return classe;
             }//Fecha Try
             catch (NpgsqlException ex)
             {
@@ -164,7 +164,7 @@ namespace TorneLio.Entidades
             //Select
             sqlString.Append("select id, descricao");
             sqlString.Append(" from public.prioridades" + condicao + " order by descricao");
-            List<Prioridades> fp = new List<Prioridades>();
+            List<Prioridades> lista = new List<Prioridades>();
 
             try
             {
@@ -174,15 +174,15 @@ namespace TorneLio.Entidades
 
                 while (prDataReader.Read())
                 {
-                    Prioridades hab = new Prioridades();
-                    hab.id = Convert.ToInt32(prDataReader["id"]);
-                    hab.descricao = prDataReader["descricao"].ToString().Trim();
-                    fp.Add(hab);
+                    Prioridades classe = new Prioridades();
+                    classe.id = Convert.ToInt32(prDataReader["id"]);
+                    classe.descricao = prDataReader["descricao"].ToString().Trim();
+                    lista.Add(classe);
 
                 }//Fecha While
                 conexao.Desconectar();
 
-                return fp;
+                return lista;
             }//Fecha Try
             catch (NpgsqlException ex)
             {

@@ -71,16 +71,16 @@ namespace TorneLio.Entidades
                         string condicao = " where data>='" + data_pesquisa + "'";
                         string ordem = " order by data";
 
-                        Juros Juros = new Juros();
+                        Juros objJuros = new Juros();
                         List<Juros> JurosLista = new List<Juros>();
-                        JurosLista = Juros.listar(cnx,condicao, ordem);
+                        JurosLista = objJuros.listar(cnx,condicao, ordem);
                         double taxaPoupanca = 0;
                         double valorCalculePoupanca = 0;
                         double valorAcumulado = 0;
                         foreach (var juros in JurosLista)
                         {
                             taxaPoupanca = juros.poupanca;
-                            valorCalculePoupanca = cJuros.valorInicial * taxaPoupanca / (double)100;
+                            valorCalculePoupanca = cJuros.valorInicial * taxaPoupanca / 100;
                             valorAcumulado = valorAcumulado + valorCalculePoupanca;
                         }
                         cJuros.ValorJurosPoupanca = valorAcumulado;

@@ -398,7 +398,6 @@ namespace TorneLio.Forms
             {
                 return;
             }
-            // excluirTitular2 takes the registration's id.
             if (!new Inscricoes().excluirTitular2(BancoDados.tipoConexao, inscricaoAtual.id))
             {
                 MessageBox.Show("ERRO! - " + GlobalDesktop.msg, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Error);
