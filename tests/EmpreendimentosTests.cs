@@ -10,7 +10,8 @@ namespace TorneLio.Tests
 {
     public class EmpreendimentosTests
     {
-        // J14: create, edit and delete a project; call a registration into it and remove it.
+        // Cadastrar Empreendimentos: create, edit and delete a project; call a registration into it
+        // and remove it.
         [Fact]
         public void CadastrarEmpreendimentoEChamarInscricao()
         {
@@ -73,8 +74,8 @@ namespace TorneLio.Tests
             }
         }
 
-        // J14 checks: empty name, nothing selected, unknown registration number, no called row
-        // selected, and a delete the user declines.
+        // Cadastrar Empreendimentos checks: empty name, nothing selected, unknown registration
+        // number, no called row selected, and a delete the user declines.
         [Fact]
         public void EmpreendimentoRecusaDadosInvalidos()
         {
@@ -113,8 +114,8 @@ namespace TorneLio.Tests
             }
         }
 
-        // J16: letters 1 and 2 for the selected called registrations, shown and marked sent;
-        // check: no row selected.
+        // Mensagens e Cartas: letters 1 and 2 for the selected called registrations, shown and
+        // marked sent; check: no row selected.
         [Fact]
         public void CartasDasInscricoesChamadas()
         {

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace TorneLio.Tests
 {
-    // Ferramentas menu: Pesquisar CPF (J6), Dias para Cancelamento (J7), Painel WhatsApp (J8),
-    // Painel SMS (J9) and Print Screen (J11).
+    // Ferramentas menu: Pesquisar CPF, Dias para Cancelamento, Painel WhatsApp,
+    // Painel SMS and Print Screen.
     public class FerramentasTests
     {
         [Fact]

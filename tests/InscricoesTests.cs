@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TorneLio.Tests
 {
-    // J13: Inscrições (FormInscritos) and the screens it joins: FormPessoasLocalizar,
+    // Inscrições (FormInscritos) and the screens it joins: FormPessoasLocalizar,
     // FormInscritosObservacoes and FormInscritosFicha.
     public class InscricoesTests
     {

@@ -9,8 +9,9 @@ using Xunit;
 
 namespace TorneLio.Tests
 {
-    // Reports J15, J19, J20 on rows these tests make: dates drawn at random between 1960 and
-    // 1985 (a range no other test writes) and random contract/registration numbers.
+    // Reports Inscrições / Atendimentos / Atualizações, Contratos - Contábilidade and Situação, on
+    // rows these tests make: dates drawn at random between 1960 and 1985 (a range no other test
+    // writes) and random contract/registration numbers.
     public class RelatoriosTests
     {
         static readonly Random Sorteio = new Random();
