@@ -16,7 +16,7 @@ namespace TorneLio.Forms
         private Label lblStatus;
         private GroupBox groupBox2;
         private Label lblServidor;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
 
         public FormConexao2()
         {
@@ -34,7 +34,7 @@ namespace TorneLio.Forms
             Conexao conexao = new Conexao();
             conexao.Conectar(1);
             // The box is modal, so the status line updates only after the user closes it.
-            int num = (int)MessageBox.Show(conexao.status, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(conexao.status, "Informação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             // Only a status starting with "ERRO" turns the line red; any other text counts as
             // success.
             if (conexao.status.Substring(0, 4) == "ERRO")
@@ -81,7 +81,7 @@ namespace TorneLio.Forms
             this.cmdFinalizar.Cursor = Cursors.Hand;
             this.cmdFinalizar.Font = new Font("Georgia", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.cmdFinalizar.ForeColor = Color.FromArgb(0, 64, 128);
-            this.cmdFinalizar.Image = (Image)Properties.Resources.exit;
+            this.cmdFinalizar.Image = Properties.Resources.exit;
             this.cmdFinalizar.Location = new Point(296, 50);
             this.cmdFinalizar.Name = "cmdFinalizar";
             this.cmdFinalizar.Size = new Size(203, 40);
@@ -94,7 +94,7 @@ namespace TorneLio.Forms
             this.cmdTestar.Cursor = Cursors.Hand;
             this.cmdTestar.Font = new Font("Georgia", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.cmdTestar.ForeColor = Color.FromArgb(0, 64, 128);
-            this.cmdTestar.Image = (Image)Properties.Resources.doc_save;
+            this.cmdTestar.Image = Properties.Resources.doc_save;
             this.cmdTestar.Location = new Point(81, 50);
             this.cmdTestar.Name = "cmdTestar";
             this.cmdTestar.Size = new Size(203, 40);
@@ -105,9 +105,9 @@ namespace TorneLio.Forms
             this.cmdTestar.UseVisualStyleBackColor = true;
             this.cmdTestar.Click += new EventHandler(this.cmdTestar_Click);
             this.groupBox2.BackColor = Color.White;
-            this.groupBox2.Controls.Add((Control)this.lblServidor);
-            this.groupBox2.Controls.Add((Control)this.cmdTestar);
-            this.groupBox2.Controls.Add((Control)this.cmdFinalizar);
+            this.groupBox2.Controls.Add(this.lblServidor);
+            this.groupBox2.Controls.Add(this.cmdTestar);
+            this.groupBox2.Controls.Add(this.cmdFinalizar);
             this.groupBox2.Dock = DockStyle.Top;
             this.groupBox2.Font = new Font("Arial", 9f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
             this.groupBox2.ForeColor = Color.FromArgb(0, 64, 128);
@@ -126,8 +126,8 @@ namespace TorneLio.Forms
             this.AutoScaleDimensions = new SizeF(7f, 15f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(580, 174);
-            this.Controls.Add((Control)this.groupBox2);
-            this.Controls.Add((Control)this.lblStatus);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.lblStatus);
             this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.ForeColor = Color.FromArgb(0, 64, 128);
             this.FormBorderStyle = FormBorderStyle.Fixed3D;
